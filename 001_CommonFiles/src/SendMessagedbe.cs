@@ -6,7 +6,6 @@ using System.Linq;
 using System.Drawing;
 using System.IO.Compression;
 using System.Net.Cache;
-using CommonFiles.ukLogin;
 using CommonFiles.ukMessage;
 using CommonFiles.ukContact;
 using CommonFiles.ukGroup;
@@ -1386,7 +1385,7 @@ namespace CommonFiles
                     // Past 306, numParts is the smallest n ≥ 2 with 153 × n ≥ length. For example,
                     // 400 characters gives n = 3, since 459 ≥ 400, and 59 remaining.
                     int numParts = 2;
-                    while((153 * numParts) < txtMessage.Text.Length)
+                    while((153 * numParts) < length)
                     {
                         numParts++;
                     }
@@ -1500,6 +1499,12 @@ namespace CommonFiles
             Application.Exit();
         }
 
+        private void SendMessagedbe_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // Closing the send window ends the program, as File > Exit does.
+            Application.Exit();
+        }
+
         private void sendBasic_Click(object sender, EventArgs e)
         {
             try
@@ -1541,15 +1546,23 @@ namespace CommonFiles
                 {
                     isIndv = 0;
                 }
-                // isIndv is set before addressBookdbe is given this form, so it reflects the radio
+                // isIndv is set before the address book is given this form, so it reflects the radio
                 // choice at the moment the book opens.
-                addressBookdbe addBookDBE = new addressBookdbe(this, username, password);
-                addBookDBE.Show();
+                showAddressBook(username, password);
             }
             catch (Exception ex)
             {
                 ApplicationLogger.ErrorLog(Name, MethodBase.GetCurrentMethod().Name, ex, "", false);
             }
+        }
+
+        /// <summary>
+        /// This edition's address book is addressBookdbe; SendMessage opens addressBookOutlook.
+        /// </summary>
+        protected virtual void showAddressBook(string username, string password)
+        {
+            addressBookdbe addBookDBE = new addressBookdbe(this, username, password);
+            addBookDBE.Show();
         }
 
         private void btnAddFixedMsg_Click(object sender, EventArgs e)
@@ -2228,6 +2241,7 @@ namespace CommonFiles
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "jalnelia - SendMessage";
             this.Load += new EventHandler(this.SendMessage_Load);
+            this.FormClosed += new FormClosedEventHandler(this.SendMessagedbe_FormClosed);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.pnlBasics.ResumeLayout(false);

@@ -578,6 +578,8 @@ namespace CommonFiles
                             sendMessage.DictRecipients.Add(listValue, "2SMSGROUP");
                             break;
                     }
+                    // The send reads service groups from GroupContactList, keyed like txtDest.
+                    sendMessage.GroupContactList[listValue] = (int)msgType;
                     //
                     // Just make sure the listString is empty, if length is zero sometimes return 1 or another character just to skip...
                     //
@@ -966,6 +968,9 @@ namespace CommonFiles
                     {
                         listString = listString != string.Empty ? listString + delimiter + listSelected : listSelected;
                         sendMessage.DictRecipients.Add(listSelected, listValue); 
+                        // The send reads an Outlook group as one row per member in DtGroupDBContacts.
+                        foreach (string member in listValue.Split(new string[] { delimiter }, StringSplitOptions.RemoveEmptyEntries))
+                            sendMessage.DtGroupDBContacts.Rows.Add(listSelected, member.Contains("@") ? 1 : 2, member);
                     }
                     listSelected = string.Empty;
                 }

@@ -579,15 +579,15 @@ namespace CommonFiles
 											// The connection string and both queries are stored
 											// encrypted; all three are decrypted with the same
 											// key.
-											pairData[1]=encryptionDbe.Decrypt(xmlReader.Value.ToString(), "DECRYPTION_KEY_PLACEHOLDER");
+											pairData[1]=encryption.DecryptString(xmlReader.Value.ToString(), "DECRYPTION_KEY_PLACEHOLDER");
                                             break;
                                         case "query":
 											xmlReader.Read();
-											pairData[2]=encryptionDbe.Decrypt(xmlReader.Value.ToString(), "DECRYPTION_KEY_PLACEHOLDER");
+											pairData[2]=encryption.DecryptString(xmlReader.Value.ToString(), "DECRYPTION_KEY_PLACEHOLDER");
                                             break;
 										case "groupquery":
 											xmlReader.Read();
-											pairData[3]=encryptionDbe.Decrypt(xmlReader.Value.ToString(), "DECRYPTION_KEY_PLACEHOLDER");
+											pairData[3]=encryption.DecryptString(xmlReader.Value.ToString(), "DECRYPTION_KEY_PLACEHOLDER");
                                             // If groupquery is absent, pairData[3] and [4] stay
                                             // null; dBLoad then treats the entry as a group
                                             // database, because null is not equal to string.Empty.

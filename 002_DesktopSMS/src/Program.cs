@@ -46,12 +46,24 @@ namespace DesktopSMS
                         string res = "";
                         username = Properties.Settings.Default.username.ToString();
                         password = CommonFiles.encryption.DecryptString(Properties.Settings.Default.password.ToString(), "ENCRYPTION_KEY_PLACEHOLDER");
-                        acc.Verify(Username: username, Password: password, ResultText: out res, Code: out code);
+                        acc.Verify(Username: username, Password: password, ResultText: ref res, Code: ref code);
                         // If the remembered credentials fail verification, no window is run and
                         // the program exits.
                         if (code == "00")
                         {
-                            Application.Run(new sendForm());
+                            // The window opens with what /m, /n, /g or a .sms file give.
+                            sendForm form = new sendForm();
+                            form.setMessageTextGui(options["m"]);
+                            form.setAddressBox(options["n"], false);
+                            form.setGuid(options["g"]);
+                            foreach (string s in args)
+                            {
+                                if (s.EndsWith(".sms"))
+                                {
+                                    form.openMessage(s);
+                                }
+                            }
+                            Application.Run(form);
                         }
                     }
                     else

@@ -142,8 +142,8 @@ namespace DesktopSMS
 
                     string sendResult = acc.Send(Username: username, Password: password, MessageType: messageType, DestinationType: destinationType,
                         Destination: destination, Message: message, DateToSend: date, GUID: reference, emailSubject: null, 
-                        MessagesSent: out messagesSent, AnyTimeBalance: out anyTimeBalance, OffPeakBalance: out offPeakBalance,
-                        ResultText: out resultText, Code: out code);
+                        MessagesSent: ref messagesSent, AnyTimeBalance: ref anyTimeBalance, OffPeakBalance: ref offPeakBalance,
+                        ResultText: ref resultText, Code: ref code);
 
                     // Only code "00" counts as success. The returned text is not shown on the
                     // console.

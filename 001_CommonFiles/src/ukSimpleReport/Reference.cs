@@ -449,4 +449,69 @@ namespace CommonFiles.ukSimpleReport
             }
         }
     }
+
+    [GeneratedCode("System.Web.Services", "4.8.3761.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    public class PagedCompletedEventArgs : AsyncCompletedEventArgs
+    {
+        private object[] results;
+
+        internal PagedCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+            : base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
+        public string Result
+        {
+            get
+            {
+                this.RaiseExceptionIfNecessary();
+                return (string)this.results[0];
+            }
+        }
+
+        public string ReportCSV
+        {
+            get
+            {
+                this.RaiseExceptionIfNecessary();
+                return (string)this.results[1];
+            }
+        }
+
+        public string ResultText
+        {
+            get
+            {
+                this.RaiseExceptionIfNecessary();
+                return (string)this.results[2];
+            }
+        }
+
+        public string Code
+        {
+            get
+            {
+                this.RaiseExceptionIfNecessary();
+                return (string)this.results[3];
+            }
+        }
+    }
+
+    [GeneratedCode("System.Web.Services", "4.8.3761.0")]
+    public delegate void StandardCompletedEventHandler(object sender, StandardCompletedEventArgs e);
+
+    [GeneratedCode("System.Web.Services", "4.8.3761.0")]
+    public delegate void ByReferenceCompletedEventHandler(object sender, ByReferenceCompletedEventArgs e);
+
+    [GeneratedCode("System.Web.Services", "4.8.3761.0")]
+    public delegate void ByDateCompletedEventHandler(object sender, ByDateCompletedEventArgs e);
+
+    [GeneratedCode("System.Web.Services", "4.8.3761.0")]
+    public delegate void ManualCompletedEventHandler(object sender, ManualCompletedEventArgs e);
+
+    [GeneratedCode("System.Web.Services", "4.8.3761.0")]
+    public delegate void PagedCompletedEventHandler(object sender, PagedCompletedEventArgs e);
 }
