@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary>
+/// Test helpers: the stub server and the settings that point at it, and a UI thread on which the
+/// forms run, with every message box closed and its text kept.
+/// </summary>
+public static class Ui
+{
+    public const string User = "demo@example.com";
+    public const string Password = "secret";
+    private static readonly object startLock = new object();
+    private static bool started;
+
+    public static List<string> Messages = new List<string>();
+
+    /// <summary>
+    /// Points the web-service settings at the stub server on 127.0.0.1:8790, starting the server
+    /// in this process when none answers there.
+    /// </summary>
+    public static void Server()
+    {
+        lock (startLock)
+        {
+            if (started) return;
+            foreach (System.Configuration.SettingsProperty p in CommonFiles.Properties.Settings.Default.Properties)
+            {
+                string url = p.DefaultValue as string;
+                if (url != null && url.StartsWith("https://www.jalnelia.com/"))
+                    CommonFiles.Properties.Settings.Default[p.Name] = url.Replace("https://www.jalnelia.com/", "http://127.0.0.1:8790/");
+            }
+            try
+            {
+                new TcpClient("127.0.0.1", 8790).Close();
+            }
+            catch (SocketException)
+            {
+                string data = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "jalnelia.xml");
+                new Thread(() => Jalnelia.Program.Main(new[] { data, "8790" })) { IsBackground = true }.Start();
+                Thread.Sleep(1000);
+            }
+            started = true;
+        }
+    }
+
+    private static System.Collections.Concurrent.BlockingCollection<Action> work;
+
+    /// <summary>
+    /// Runs body on the one UI thread that every test shares, with the stub server up; message
+    /// boxes that open meanwhile are closed and their texts added to Messages.
+    /// </summary>
+    public static void Run(Action body)
+    {
+        Server();
+        lock (startLock)
+        {
+            if (work == null)
+            {
+                work = new System.Collections.Concurrent.BlockingCollection<Action>();
+                Thread thread = new Thread(() =>
+                {
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                    timer.Tick += (s, e) => closeMessageBoxes();
+                    timer.Start();
+                    foreach (Action action in work.GetConsumingEnumerable())
+                        action();
+                }) { IsBackground = true };
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+            }
+        }
+        Exception error = null;
+        ManualResetEvent done = new ManualResetEvent(false);
+        work.Add(() =>
+        {
+            try
+            {
+                body();
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    form.Hide();
+            }
+            catch (Exception e)
+            {
+                error = e;
+            }
+            done.Set();
+        });
+        done.WaitOne();
+        if (error != null)
+            throw new Exception(error.Message, error);
+    }
+
+    private static void closeMessageBoxes()
+    {
+        foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+        {
+            if (form.GetType().Name == "MessageBoxForm")
+            {
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                lock (Messages) Messages.Add((string)text.GetValue(form));
+                form.Close();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Pumps the UI thread's messages until the condition holds; fails after 30 seconds.
+    /// </summary>
+    public static void WaitFor(Func<bool> condition)
+    {
+        DateTime end = DateTime.Now.AddSeconds(30);
+        while (!condition())
+        {
+            Assert.True(DateTime.Now < end, "timed out waiting");
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+    }
+
+    /// <summary>
+    /// Waits until a message box with this text has been closed.
+    /// </summary>
+    public static void WaitForMessage(string text)
+    {
+        WaitFor(() => { lock (Messages) return Messages.Remove(text); });
+    }
+
+    public static T Get<T>(object target, string field)
+    {
+        return (T)findField(target.GetType(), field).GetValue(target);
+    }
+
+    public static object Call(object target, string method, params object[] args)
+    {
+        for (Type type = target.GetType(); type != null; type = type.BaseType)
+        {
+            MethodInfo info = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                .FirstOrDefault(m => m.Name == method && m.GetParameters().Length == args.Length);
+            if (info != null)
+                return info.Invoke(target, args);
+        }
+        throw new MissingMethodException(method);
+    }
+
+    private static FieldInfo findField(Type type, string field)
+    {
+        for (; type != null; type = type.BaseType)
+        {
+            FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+            if (info != null)
+                return info;
+        }
+        throw new MissingFieldException(field);
+    }
+}
