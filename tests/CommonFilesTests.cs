@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CommonFiles;
@@ -27,6 +29,146 @@ public class CommonFilesTests
             Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is SendMessage && f.Visible);
             Assert.Equal(Ui.Password, new main().getPassword());
             Assert.Equal("True", new main().getRemember());
+        });
+    }
+
+    private static SendMessage openSend()
+    {
+        new main().loadResults("00", Ui.User, Ui.Password, false);
+        SendMessage form = new SendMessage();
+        form.Show();
+        return form;
+    }
+
+    [Fact]
+    public void SendToTwoNumbersReachesTheService()
+    {
+        Ui.Run(() =>
+        {
+            SendMessage form = openSend();
+            form.setAddressBox("07700900001", true);
+            form.setAddressBox("+44 7700 900002", true);
+            Assert.Equal("07700900001; +44 7700 900002", form.txtDest.Text);
+            form.setMessageTextGui("Hello from the send window");
+            Ui.Call(form, "sendBasic_Click", null, null);
+            Ui.WaitForMessage("2 message(s) were sent.");
+            Ui.WaitFor(() => form.txtDest.Text == "");
+        });
+    }
+
+    [Fact]
+    public void AdvancedSendWithReferenceAndLaterTimeIsPending()
+    {
+        Ui.Run(() =>
+        {
+            SendMessage form = openSend();
+            form.txtDest.Text = "07700900003";
+            Ui.Get<DateTimePicker>(form, "dtpScheduled").Value = DateTime.Now.AddHours(2);
+            string reference = Stub.SendAdvanced(form, "Later", 1);
+            Assert.Equal(new[] { "07700900003 Pending" }, Stub.Sent(reference));
+        });
+    }
+
+    [Fact]
+    public void FixedMessagesAreListedPickedAndAdded()
+    {
+        Ui.Run(() =>
+        {
+            SendMessage form = openSend();
+            ComboBox fixedMessages = Ui.Get<ComboBox>(form, "cboFixed");
+            TextBox text = Ui.Get<TextBox>(form, "txtMessage1");
+            Ui.Call(form, "btnNormal_Click_1", null, null);
+            Ui.WaitFor(() => fixedMessages.Items.Contains("Meeting moved to 3pm."));
+            fixedMessages.SelectedItem = "Meeting moved to 3pm.";
+            Assert.Equal("Meeting moved to 3pm.", text.Text);
+
+            string added = "Fixed " + Guid.NewGuid();
+            text.Text = added;
+            Ui.Call(form, "btnAddFixedMsg_Click", null, null);
+            Ui.WaitFor(() => fixedMessages.Items.Count > 1);
+            Ui.Call(form, "button1_Click", null, null);
+            Ui.Call(form, "btnNormal_Click_1", null, null);
+            Ui.WaitFor(() => fixedMessages.Items.Contains(added));
+        });
+    }
+
+    [Fact]
+    public void CounterCountsPartsOf160ThenOf153()
+    {
+        Ui.Run(() =>
+        {
+            SendMessage form = openSend();
+            TextBox basic = Ui.Get<TextBox>(form, "txtMessage");
+            foreach (var c in new[] { new { Length = 0, Left = "160", Parts = "1" }, new { Length = 159, Left = "1", Parts = "1" }, new { Length = 160, Left = "146", Parts = "2" },
+                new { Length = 306, Left = "0", Parts = "2" }, new { Length = 307, Left = "152", Parts = "3" } })
+            {
+                basic.Text = new string('a', c.Length);
+                Assert.Equal(c.Left + "/" + c.Parts, form.getFinalPartRemaining() + "/" + form.getNumParts());
+            }
+            // The advanced panel counts its own box.
+            basic.Text = "short";
+            Ui.Call(form, "btnNormal_Click_1", null, null);
+            Ui.Get<TextBox>(form, "txtMessage1").Text = new string('a', 400);
+            Assert.Equal("59/3", form.getFinalPartRemaining() + "/" + form.getNumParts());
+        });
+    }
+
+    [Fact]
+    public void SavedMessageFileOpensBack()
+    {
+        Ui.Run(() =>
+        {
+            SendMessage form = openSend();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".sms");
+            form.setMessageTextGui("Saved text");
+            form.txtDest.Text = "07700900001;07700900002";
+            Ui.Call(form, "saveMessage", file);
+            Ui.Call(form, "newToolStripMenuItem_Click", null, null);
+            Assert.Equal("", form.txtDest.Text);
+
+            form.openMessage(file);
+            Assert.Equal("Saved text", Ui.Get<TextBox>(form, "txtMessage").Text);
+            Assert.Equal("07700900001;07700900002", form.txtDest.Text);
+        });
+    }
+
+    [Fact]
+    public void BalanceShowsBothBalancesOrTheServiceReason()
+    {
+        Ui.Run(() =>
+        {
+            new main().loadResults("00", Ui.User, Ui.Password, false);
+            balanceForm form = new balanceForm();
+            form.Show();
+            Assert.StartsWith("Any Time Balance: ", Ui.Get<Label>(form, "lblAnyTime").Text);
+            Assert.StartsWith("Off Peak Balance: ", Ui.Get<Label>(form, "lblOffPeak").Text);
+
+            new main().loadResults("00", Ui.User, "wrong", false);
+            form = new balanceForm();
+            form.Show();
+            Assert.Equal("Invalid username or password.", Ui.Get<Label>(form, "lblAnyTime").Text);
+        });
+    }
+
+    [Fact]
+    public void ServiceAddressBookListsContactsAndGroups()
+    {
+        Ui.Run(() =>
+        {
+            SendMessage form = openSend();
+            form.isIndv = 1;
+            addressBookOutlook book = new addressBookOutlook(form, Ui.User, Ui.Password);
+            book.Show();
+            ListView contacts = Ui.Get<ListView>(book, "lstContacts");
+            Ui.WaitFor(() => contacts.Items.Count == 3);
+            Assert.Equal(new[] { "Ann", "Lee", "07700900001", "ann@example.com" }, contacts.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
+
+            form.isIndv = 0;
+            book = new addressBookOutlook(form, Ui.User, Ui.Password);
+            book.Show();
+            ListView groups = Ui.Get<ListView>(book, "lstGroups");
+            Ui.WaitFor(() => groups.Items.Count == 2);
+            Assert.Equal(new[] { "Team", "Night Shift" }, groups.Items.Cast<ListViewItem>().Select(i => i.Text));
         });
     }
 }

@@ -159,3 +159,33 @@ public static class Ui
         throw new MissingFieldException(field);
     }
 }
+
+public static class Stub
+{
+    /// <summary>
+    /// The destinations that the stub server holds for a reference, with their statuses.
+    /// </summary>
+    public static string[] Sent(string reference)
+    {
+        string[][] data = null;
+        string text = "", code = "";
+        System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+        doc.LoadXml(new CommonFiles.ukReport.Report().ByReference(Ui.User, Ui.Password, reference, ref data, ref text, ref code));
+        return doc.SelectNodes("//Record").Cast<System.Xml.XmlNode>().Select(r => r["Destination"].InnerText + " " + r["Status"].InnerText).OrderBy(d => d).ToArray();
+    }
+
+    /// <summary>
+    /// Sends from the advanced panel of a shown send window with a new reference, and gives the
+    /// reference once the window reports the count.
+    /// </summary>
+    public static string SendAdvanced(CommonFiles.SendMessagedbe form, string message, int expected)
+    {
+        string reference = Guid.NewGuid().ToString();
+        Ui.Call(form, "btnNormal_Click_1", null, null);
+        Ui.Get<TextBox>(form, "txtMessage1").Text = message;
+        Ui.Get<TextBox>(form, "txtReference").Text = reference;
+        Ui.Call(form, "btnSendAdvanced_Click", null, null);
+        Ui.WaitForMessage(expected + " message(s) were sent.");
+        return reference;
+    }
+}

@@ -275,13 +275,14 @@ namespace Jalnelia
 
         static string Deliver(Account account, string destination, string text, string messageType, string guid, DateTime submitted, DateTime toSend)
         {
-            bool isNumber = Regex.IsMatch(destination ?? "", @"^\+?\d{3,}$");
-            bool isAddress = Regex.IsMatch(destination ?? "", @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
+            destination = (destination ?? "").Trim();
+            bool isNumber = Regex.IsMatch(Regex.Replace(destination, @"[\s-]", ""), @"^\+?\d{3,}$");
+            bool isAddress = Regex.IsMatch(destination, @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
             bool valid = messageType == "2" ? isNumber : messageType == "1" ? isAddress : isNumber || isAddress;
             string status = !valid ? "Failed" : toSend > DateTime.Now ? "Pending" : "Success";
             if (valid)
                 account.AnyTime -= text.Length <= 160 ? 1 : (text.Length + 152) / 153;
-            sent.Add(new SentMessage { User = account.User, Guid = guid, Text = text, Destination = destination ?? "", Status = status, Submitted = submitted, ToSend = toSend });
+            sent.Add(new SentMessage { User = account.User, Guid = guid, Text = text, Destination = destination, Status = status, Submitted = submitted, ToSend = toSend });
             return status;
         }
 
