@@ -1,7 +1,7 @@
 // Stand-in for Microsoft Outlook's interop assembly (Microsoft.Office.Interop.Outlook), which needs
 // Outlook itself. It has only the types and members that CommonFiles' addressBookOutlook calls.
 // Its contacts, suggested contacts, distribution lists and global address list are read from the
-// XML file named by the OUTLOOK_DATA environment variable, else outlook.xml beside this assembly.
+// XML file named by the OUTLOOK_DATA environment variable, else outlook.xml beside the program.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,7 +36,7 @@ namespace Microsoft.Office.Interop.Outlook
         {
             string file = Environment.GetEnvironmentVariable("OUTLOOK_DATA");
             if (string.IsNullOrEmpty(file))
-                file = Path.Combine(Path.GetDirectoryName(typeof(Application).Assembly.Location), "outlook.xml");
+                file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "outlook.xml");
             return new NameSpace(XElement.Load(file));
         }
     }

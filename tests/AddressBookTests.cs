@@ -1,0 +1,172 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CommonFiles;
+using DesktopSMS;
+using Mono.Data.Sqlite;
+using Xunit;
+
+public class AddressBookTests
+{
+    private static SendMessage openSend(bool groups)
+    {
+        new main().loadResults("00", Ui.User, Ui.Password, false);
+        SendMessage form = new SendMessage();
+        form.Show();
+        Ui.Get<RadioButton>(form, groups ? "rdoGroups" : "rdoIndv").Checked = true;
+        return form;
+    }
+
+    private static addressBookOutlook openOutlookBook(SendMessage form, int location)
+    {
+        Ui.Call(form, "btnAddressBook_Click", null, null);
+        addressBookOutlook book = form.addressBookOutlook;
+        // The service book loads first, in the background; a later location replaces it.
+        ListView service = Ui.Get<ListView>(book, form.isIndv == 1 ? "lstContacts" : "lstGroups");
+        Ui.WaitFor(() => service.Items.Count > 0);
+        Ui.Get<ComboBox>(book, "cboLocation").SelectedIndex = location;
+        return book;
+    }
+
+    [Fact]
+    public void OutlookContactIsAddedAndSentTo()
+    {
+        Ui.Run(() =>
+        {
+            SendMessage form = openSend(false);
+            addressBookOutlook book = openOutlookBook(form, 1);
+            ListView contacts = Ui.Get<ListView>(book, "lstContacts");
+            contacts.Items.Cast<ListViewItem>().Single(i => i.Text == "Olive").Selected = true;
+            Ui.Call(book, "btnAdd_Click", null, null);
+            Assert.Equal("Olive Green(07700900101)", form.txtDest.Text);
+            Assert.Equal(new[] { "07700900101 Success" }, Stub.Sent(Stub.SendAdvanced(form, "To a contact", 1)));
+        });
+    }
+
+    [Fact]
+    public void OutlookGroupGoesToItsMembersAndServiceGroupAsAGroup()
+    {
+        Ui.Run(() =>
+        {
+            SendMessage form = openSend(true);
+            addressBookOutlook book = openOutlookBook(form, 1);
+            Ui.Get<ListView>(book, "lstGroups").Items.Cast<ListViewItem>().Single(i => i.Text == "Family").Selected = true;
+            Ui.Call(book, "btnAdd_Click", null, null);
+
+            book = openOutlookBook(form, 0);
+            ListView groups = Ui.Get<ListView>(book, "lstGroups");
+            groups.Items.Cast<ListViewItem>().Single(i => i.Text == "Team").Selected = true;
+            Ui.Call(book, "btnAdd_Click", null, null);
+            Assert.Equal("Family(SMS);Team(SMS)", form.txtDest.Text);
+
+            string reference = Stub.SendAdvanced(form, "To two groups", 4);
+            Assert.Equal(new[] { "07700900001 Success", "07700900002 Success", "07700900101 Success", "07700900301 Success" }, Stub.Sent(reference));
+        });
+    }
+
+    private static readonly string configFile = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Config.naz";
+
+    /// <summary>
+    /// Runs body with a Config.naz naming a SQLite file of contacts, as one database of
+    /// individuals and one of groups; the user's own Config.naz is put back afterwards.
+    /// </summary>
+    private static void withDatabase(Action body)
+    {
+        string database = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+        using (SqliteConnection connection = new SqliteConnection("Data Source=" + database))
+        {
+            connection.Open();
+            new SqliteCommand("CREATE TABLE people (first TEXT, last TEXT, phone TEXT, email TEXT, team TEXT);"
+                + "INSERT INTO people VALUES ('June', 'Day', '07700900401', 'june@example.com', 'Night');"
+                + "INSERT INTO people VALUES ('Jack', 'Frost', '07700900402', 'jack@example.com', 'Night');"
+                + "INSERT INTO people VALUES ('Mia', 'Noon', '07700900403', 'mia@example.com', 'Day');", connection).ExecuteNonQuery();
+        }
+        Func<string, string> e = text => encryption.EncryptString(text, "DECRYPTION_KEY_PLACEHOLDER");
+        string backup = File.Exists(configFile) ? File.ReadAllText(configFile) : null;
+        File.WriteAllText(configFile, "<?xml version=\"1.0\"?><databases>"
+            + "<database><name>Office</name><connectionstring>" + e("Data Source=" + database) + "</connectionstring><query>" + e("SELECT first, last, phone, email FROM people")
+            + "</query><groupquery></groupquery></database>"
+            + "<database><name>Office Teams</name><connectionstring>" + e("Data Source=" + database) + "</connectionstring><query>" + e("SELECT DISTINCT team FROM people")
+            + "</query><groupquery>" + e("SELECT first, last, phone, email FROM people WHERE team") + "</groupquery></database></databases>");
+        try
+        {
+            body();
+        }
+        finally
+        {
+            if (backup == null) File.Delete(configFile); else File.WriteAllText(configFile, backup);
+        }
+    }
+
+    [Fact]
+    public void LoadDBsDecryptsEachDatabaseAndIsNullWithoutConfig()
+    {
+        withDatabase(() =>
+        {
+            ArrayList dbs = addressBookdbe.loadDBs();
+            Assert.Equal(new[] { "Office", "Office Teams" }, dbs.Cast<string[]>().Select(d => d[0]));
+            Assert.Equal("SELECT first, last, phone, email FROM people", ((string[])dbs[0])[2]);
+            Assert.Equal(new[] { "", "Group" }, dbs.Cast<string[]>().Select(d => d[4]));
+            File.Delete(configFile);
+            Assert.Null(addressBookdbe.loadDBs());
+        });
+    }
+
+    private static addressBookdbe openDatabaseBook(sendForm form, string location)
+    {
+        Ui.Call(form, "btnAddressBook_Click", null, null);
+        addressBookdbe book = Application.OpenForms.OfType<addressBookdbe>().Last();
+        ComboBox locations = Ui.Get<ComboBox>(book, "cboLocation");
+        Assert.Equal(new[] { "jalnelia Address Book", location }, locations.Items.Cast<string>());
+        locations.SelectedItem = location;
+        return book;
+    }
+
+    private static sendForm openSendForm(bool groups)
+    {
+        new MainController().loadResults("00", Ui.User, Ui.Password, false);
+        sendForm form = Application.OpenForms.OfType<sendForm>().Last();
+        Ui.Get<RadioButton>(form, groups ? "rdoGroups" : "rdoIndv").Checked = true;
+        return form;
+    }
+
+    [Fact]
+    public void DatabaseContactIsFoundByTypingAndAdded()
+    {
+        withDatabase(() => Ui.Run(() =>
+        {
+            sendForm form = openSendForm(false);
+            addressBookdbe book = openDatabaseBook(form, "Office");
+            ListView contacts = Ui.Get<ListView>(book, "lstContacts");
+            Ui.WaitFor(() => contacts.Items.Count == 3);
+            TextBox name = Ui.Get<TextBox>(book, "txtTypeName");
+            name.Text = "ja";
+            Ui.Call(book, "txtTypeName_KeyUp", null, new KeyEventArgs(Keys.A));
+            Assert.Equal(new[] { "Jack" }, contacts.SelectedItems.Cast<ListViewItem>().Select(i => i.Text));
+            Ui.Call(book, "btnTo_Click", null, null);
+            Ui.Call(book, "btnAdd_Click", null, null);
+            Assert.Equal("Jack Frost(07700900402)", form.txtDest.Text);
+        }));
+    }
+
+    [Fact]
+    public void DatabaseGroupIsSentToEachMember()
+    {
+        withDatabase(() => Ui.Run(() =>
+        {
+            sendForm form = openSendForm(true);
+            addressBookdbe book = openDatabaseBook(form, "Office Teams");
+            ListView groups = Ui.Get<ListView>(book, "lstGroups");
+            Ui.WaitFor(() => groups.Items.Count == 2);
+            groups.Items.Cast<ListViewItem>().Single(i => i.Text == "Night").Selected = true;
+            Ui.Call(book, "btnTo_Click", null, null);
+            Ui.Call(book, "btnAdd_Click", null, null);
+            Assert.Equal("Night(SMS);", form.txtDest.Text);
+
+            string reference = Stub.SendAdvanced(form, "To a database group", 2);
+            Assert.Equal(new[] { "07700900401 Success", "07700900402 Success" }, Stub.Sent(reference));
+        }));
+    }
+}
