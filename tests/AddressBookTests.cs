@@ -69,7 +69,7 @@ public class AddressBookTests
     private static readonly string configFile = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Config.naz";
 
     /// <summary>
-    /// Runs body with a Config.naz naming a SQLite file of contacts, as one database of
+    /// Runs body with a Config.naz naming a SQLite file of the contacts in stubs/ADODB/example.sql, as one database of
     /// individuals and one of groups; the user's own Config.naz is put back afterwards.
     /// </summary>
     private static void withDatabase(Action body)
@@ -78,10 +78,7 @@ public class AddressBookTests
         using (SqliteConnection connection = new SqliteConnection("Data Source=" + database))
         {
             connection.Open();
-            new SqliteCommand("CREATE TABLE people (first TEXT, last TEXT, phone TEXT, email TEXT, team TEXT);"
-                + "INSERT INTO people VALUES ('June', 'Day', '07700900401', 'june@example.com', 'Night');"
-                + "INSERT INTO people VALUES ('Jack', 'Frost', '07700900402', 'jack@example.com', 'Night');"
-                + "INSERT INTO people VALUES ('Mia', 'Noon', '07700900403', 'mia@example.com', 'Day');", connection).ExecuteNonQuery();
+            new SqliteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "example.sql")), connection).ExecuteNonQuery();
         }
         Func<string, string> e = text => encryption.EncryptString(text, "DECRYPTION_KEY_PLACEHOLDER");
         string backup = File.Exists(configFile) ? File.ReadAllText(configFile) : null;
