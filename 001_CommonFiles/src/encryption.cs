@@ -60,12 +60,19 @@ namespace CommonFiles
             }
         }
 
+        /// <summary>
+        /// The AES key is the SHA-256 hash of the salt and the passphrase.
+        /// </summary>
         private static Aes createAes(string key, byte[] salt)
         {
             Aes aes = Aes.Create();
-            using (Rfc2898DeriveBytes derive = new Rfc2898DeriveBytes(key, salt, 10000))
+            using (SHA256 sha = SHA256.Create())
             {
-                aes.Key = derive.GetBytes(32);
+                byte[] passphrase = Encoding.UTF8.GetBytes(key);
+                byte[] material = new byte[salt.Length + passphrase.Length];
+                salt.CopyTo(material, 0);
+                passphrase.CopyTo(material, salt.Length);
+                aes.Key = sha.ComputeHash(material);
             }
             return aes;
         }
