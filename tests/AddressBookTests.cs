@@ -115,6 +115,9 @@ public class AddressBookTests
     {
         Ui.Call(form, "btnAddressBook_Click", null, null);
         addressBookdbe book = Application.OpenForms.OfType<addressBookdbe>().Last();
+        // The service book loads first, in the background; the database's list replaces it.
+        ListView service = Ui.Get<ListView>(book, form.isIndv == 1 ? "lstContacts" : "lstGroups");
+        Ui.WaitFor(() => service.Items.Count > 0);
         ComboBox locations = Ui.Get<ComboBox>(book, "cboLocation");
         Assert.Equal(new[] { "jalnelia Address Book", location }, locations.Items.Cast<string>());
         locations.SelectedItem = location;
@@ -137,7 +140,7 @@ public class AddressBookTests
             sendForm form = openSendForm(false);
             addressBookdbe book = openDatabaseBook(form, "Office");
             ListView contacts = Ui.Get<ListView>(book, "lstContacts");
-            Ui.WaitFor(() => contacts.Items.Count == 3);
+            Ui.WaitFor(() => contacts.Items.Count == 3 && contacts.Items[0].Text == "June");
             TextBox name = Ui.Get<TextBox>(book, "txtTypeName");
             name.Text = "ja";
             Ui.Call(book, "txtTypeName_KeyUp", null, new KeyEventArgs(Keys.A));
@@ -156,7 +159,7 @@ public class AddressBookTests
             sendForm form = openSendForm(true);
             addressBookdbe book = openDatabaseBook(form, "Office Teams");
             ListView groups = Ui.Get<ListView>(book, "lstGroups");
-            Ui.WaitFor(() => groups.Items.Count == 2);
+            Ui.WaitFor(() => groups.Items.Count == 2 && groups.Items[0].Text == "Night");
             groups.Items.Cast<ListViewItem>().Single(i => i.Text == "Night").Selected = true;
             Ui.Call(book, "btnTo_Click", null, null);
             Ui.Call(book, "btnAdd_Click", null, null);

@@ -48,7 +48,8 @@ public class ReportTests
             int total = int.Parse(Ui.Get<string>(form, "recordCount"));
             int pages = (total + 99) / 100;
             Assert.Equal(100, list.Items.Count);
-            Assert.Equal(Color.LawnGreen, list.Items[0].BackColor);
+            foreach (ListViewItem row in list.Items)
+                Assert.Equal(row.SubItems[1].Text == "Success" ? Color.LawnGreen : row.SubItems[1].Text == "Pending" ? Color.Yellow : Color.Red, row.BackColor);
             Assert.Equal("Page :1 / " + pages, label(form, "lblPage"));
             Assert.Equal("Record Count : 1 - 100 of " + total, label(form, "lblRecordCount"));
             Assert.True(Ui.Get<Button>(form, "btnNext").Enabled);
