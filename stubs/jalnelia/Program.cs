@@ -60,7 +60,7 @@ namespace Jalnelia
                 catch (Exception e)
                 {
                     context.Response.StatusCode = 500;
-                    reply = Envelope("<soap:Fault><faultcode>soap:Server</faultcode><faultstring>" + SecurityElement(e.Message) + "</faultstring></soap:Fault>");
+                    reply = Envelope("<soap:Fault><faultcode>soap:Server</faultcode><faultstring>" + Escape(e.Message) + "</faultstring></soap:Fault>");
                 }
                 byte[] bytes = Encoding.UTF8.GetBytes(reply);
                 context.Response.ContentType = "text/xml; charset=utf-8";
@@ -101,8 +101,7 @@ namespace Jalnelia
         {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(request);
-            XmlElement call = (XmlElement)doc.GetElementsByTagName("Body", "http://schemas.xmlsoap.org/soap/envelope/")[0].FirstChild;
-            while (call.NodeType != XmlNodeType.Element) call = (XmlElement)call.NextSibling;
+            XmlElement call = doc.GetElementsByTagName("Body", "http://schemas.xmlsoap.org/soap/envelope/")[0].ChildNodes.OfType<XmlElement>().First();
             Func<string, string> arg = name => call[name, call.NamespaceURI] == null ? null : call[name, call.NamespaceURI].InnerText;
             Func<string, string[]> args = name => call[name, call.NamespaceURI] == null ? new string[0]
                 : call[name, call.NamespaceURI].ChildNodes.OfType<XmlElement>().Select(e => e.InnerText).ToArray();
@@ -123,13 +122,13 @@ namespace Jalnelia
                 result = Run(op, account, arg, args, outs);
             }
             StringBuilder body = new StringBuilder();
-            body.Append("<" + call.LocalName + "Response xmlns=\"" + call.NamespaceURI + "\"><" + call.LocalName + "Result>" + SecurityElement(result) + "</" + call.LocalName + "Result>");
+            body.Append("<" + call.LocalName + "Response xmlns=\"" + call.NamespaceURI + "\"><" + call.LocalName + "Result>" + Escape(result) + "</" + call.LocalName + "Result>");
             foreach (string name in OutNames(op))
             {
                 string value;
                 if (!outs.TryGetValue(name, out value))
                     value = name.EndsWith("Balance") || name == "MessagesSent" ? "0" : "";
-                body.Append("<" + name + ">" + SecurityElement(value) + "</" + name + ">");
+                body.Append("<" + name + ">" + Escape(value) + "</" + name + ">");
             }
             body.Append("</" + call.LocalName + "Response>");
             return Envelope(body.ToString());
@@ -180,7 +179,7 @@ namespace Jalnelia
                     break;
                 case "Group.List":
                     result = Response(code, "", account.Groups.Count + " records were returned",
-                        string.Concat(account.Groups.Select(g => "<Group><GroupName>" + SecurityElement((string)g.Attribute("name")) + "</GroupName></Group>")));
+                        string.Concat(account.Groups.Select(g => "<Group><GroupName>" + Escape((string)g.Attribute("name")) + "</GroupName></Group>")));
                     break;
                 case "Group.ListContact":
                     List<XElement> members = args("GroupName").SelectMany(name => Members(account, name)).ToList();
@@ -188,7 +187,7 @@ namespace Jalnelia
                     break;
                 case "FixedMessage.List":
                     result = Response(code, "", account.Fixed.Count + " records were returned",
-                        string.Concat(account.Fixed.Select(f => "<FixedMessage><Message>" + SecurityElement(f) + "</Message></FixedMessage>")));
+                        string.Concat(account.Fixed.Select(f => "<FixedMessage><Message>" + Escape(f) + "</Message></FixedMessage>")));
                     break;
                 case "FixedMessage.Add":
                     account.Fixed.AddRange(args("Message"));
@@ -326,7 +325,7 @@ namespace Jalnelia
             foreach (SentMessage m in rows)
             {
                 records.Append("<Record><DateSubmitted>" + m.Submitted.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "</DateSubmitted><Status>" + m.Status
-                    + "</Status><GUID>" + SecurityElement(m.Guid) + "</GUID><Message>" + SecurityElement(m.Text) + "</Message><Destination>" + SecurityElement(m.Destination)
+                    + "</Status><GUID>" + Escape(m.Guid) + "</GUID><Message>" + Escape(m.Text) + "</Message><Destination>" + Escape(m.Destination)
                     + "</Destination><DateReceived>" + (m.Status == "Success" ? m.ToSend.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) : "") + "</DateReceived></Record>");
             }
             records.Append("</ReportPage>");
@@ -335,14 +334,14 @@ namespace Jalnelia
 
         static string Record(XElement person)
         {
-            return "<Record><FirstName>" + SecurityElement((string)person.Attribute("first")) + "</FirstName><LastName>" + SecurityElement((string)person.Attribute("last"))
-                + "</LastName><PhoneNumber>" + SecurityElement((string)person.Attribute("phone")) + "</PhoneNumber><EmailAddress>" + SecurityElement((string)person.Attribute("email")) + "</EmailAddress></Record>";
+            return "<Record><FirstName>" + Escape((string)person.Attribute("first")) + "</FirstName><LastName>" + Escape((string)person.Attribute("last"))
+                + "</LastName><PhoneNumber>" + Escape((string)person.Attribute("phone")) + "</PhoneNumber><EmailAddress>" + Escape((string)person.Attribute("email")) + "</EmailAddress></Record>";
         }
 
         static string Response(string code, string reason, string resultText, string payload)
         {
-            return "<Response><ErrorCode>" + code + "</ErrorCode><ErrorReason>" + SecurityElement(reason) + "</ErrorReason><ResponseData><Result>"
-                + SecurityElement(resultText) + "</Result></ResponseData>" + payload + "</Response>";
+            return "<Response><ErrorCode>" + code + "</ErrorCode><ErrorReason>" + Escape(reason) + "</ErrorReason><ResponseData><Result>"
+                + Escape(resultText) + "</Result></ResponseData>" + payload + "</Response>";
         }
 
         static string Envelope(string body)
@@ -350,7 +349,7 @@ namespace Jalnelia
             return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + body + "</soap:Body></soap:Envelope>";
         }
 
-        static string SecurityElement(string text)
+        static string Escape(string text)
         {
             return System.Security.SecurityElement.Escape(text ?? "");
         }
