@@ -11,6 +11,7 @@ namespace CommonFiles
         [STAThread]
         private static void Main()
         {
+            new SSLCertificate();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // The bool setting's ToString yields "True" or "False", so only a stored true value

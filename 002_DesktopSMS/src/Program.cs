@@ -17,6 +17,7 @@ namespace DesktopSMS
         [STAThread]
         static void Main(string[] args)
         {
+            new CommonFiles.SSLCertificate();
             // Both the silent and the windowed paths read their switches from this parser.
             Arguments options = new Arguments(args);
 
