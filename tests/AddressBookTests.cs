@@ -25,7 +25,7 @@ public class AddressBookTests
         addressBookOutlook book = form.addressBookOutlook;
         // The service book loads first, in the background; a later location replaces it.
         ListView service = Ui.Get<ListView>(book, form.isIndv == 1 ? "lstContacts" : "lstGroups");
-        Ui.WaitFor(() => service.Items.Count > 0);
+        Ui.WaitFor(() => service.Items.Count == (form.isIndv == 1 ? 3 : 2));
         Ui.Get<ComboBox>(book, "cboLocation").SelectedIndex = location;
         return book;
     }
@@ -113,11 +113,10 @@ public class AddressBookTests
 
     private static addressBookdbe openDatabaseBook(sendForm form, string location)
     {
-        Ui.Call(form, "btnAddressBook_Click", null, null);
-        addressBookdbe book = Application.OpenForms.OfType<addressBookdbe>().Last();
+        addressBookdbe book = Ui.Opened<addressBookdbe>(() => Ui.Call(form, "btnAddressBook_Click", null, null));
         // The service book loads first, in the background; the database's list replaces it.
         ListView service = Ui.Get<ListView>(book, form.isIndv == 1 ? "lstContacts" : "lstGroups");
-        Ui.WaitFor(() => service.Items.Count > 0);
+        Ui.WaitFor(() => service.Items.Count == (form.isIndv == 1 ? 3 : 2));
         ComboBox locations = Ui.Get<ComboBox>(book, "cboLocation");
         Assert.Equal(new[] { "jalnelia Address Book", location }, locations.Items.Cast<string>());
         locations.SelectedItem = location;
@@ -126,8 +125,7 @@ public class AddressBookTests
 
     private static sendForm openSendForm(bool groups)
     {
-        new MainController().loadResults("00", Ui.User, Ui.Password, false);
-        sendForm form = Application.OpenForms.OfType<sendForm>().Last();
+        sendForm form = Ui.Opened<sendForm>(() => new MainController().loadResults("00", Ui.User, Ui.Password, false));
         Ui.Get<RadioButton>(form, groups ? "rdoGroups" : "rdoIndv").Checked = true;
         return form;
     }

@@ -84,6 +84,9 @@ public static class Ui
                 body();
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     form.Hide();
+                // libgdiplus is not thread-safe: images are finalized here, while this thread waits.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
             }
             catch (Exception e)
             {
@@ -112,12 +115,12 @@ public static class Ui
     /// <summary>
     /// Pumps the UI thread's messages until the condition holds; fails after 30 seconds.
     /// </summary>
-    public static void WaitFor(Func<bool> condition)
+    public static void WaitFor(Func<bool> condition, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
     {
         DateTime end = DateTime.Now.AddSeconds(30);
         while (!condition())
         {
-            Assert.True(DateTime.Now < end, "timed out waiting");
+            Assert.True(DateTime.Now < end, "timed out waiting, line " + line);
             Application.DoEvents();
             Thread.Sleep(20);
         }
@@ -126,9 +129,19 @@ public static class Ui
     /// <summary>
     /// Waits until a message box with this text has been closed.
     /// </summary>
-    public static void WaitForMessage(string text)
+    public static void WaitForMessage(string text, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
     {
-        WaitFor(() => { lock (Messages) return Messages.Remove(text); });
+        WaitFor(() => { lock (Messages) return Messages.Remove(text); }, line);
+    }
+
+    /// <summary>
+    /// Runs action and gives the one form of type T that it opened.
+    /// </summary>
+    public static T Opened<T>(Action action) where T : Form
+    {
+        List<T> before = Application.OpenForms.OfType<T>().ToList();
+        action();
+        return Application.OpenForms.OfType<T>().Except(before).Single();
     }
 
     public static T Get<T>(object target, string field)

@@ -403,7 +403,9 @@ namespace CommonFiles
         {
             try
             {
-                if (lstview.InvokeRequired)
+                // The form is asked, not the list: under Mono a list without a handle yet answers
+                // false on every thread.
+                if (this.InvokeRequired)
                 {
                     this.Invoke(new ListViewDelegate(addListviewRow), new object[] { lstview, firstName, lastName, phoneNumber, EmailID });
                     return;

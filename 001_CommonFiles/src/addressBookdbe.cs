@@ -442,8 +442,9 @@ namespace CommonFiles
 				{
 					
 					// Re-enters addRow on the UI thread through Invoke, which blocks the worker
-					// until the row has been added.
-					if (this.lstContacts.InvokeRequired)
+					// until the row has been added. The form is asked, not the list: under Mono a
+					// list without a handle yet answers false on every thread.
+					if (this.InvokeRequired)
 					{
 						//must pass args as 'ref' if the method expects ref
 						this.Invoke((EventListViewDelegate)this.addRow,
@@ -467,7 +468,7 @@ namespace CommonFiles
 				}
 				else
 				{
-					if (this.lstGroups.InvokeRequired)
+					if (this.InvokeRequired)
 					{
 						this.Invoke((EventListViewDelegate)this.addRow,
 							new object[] {clmFirstName, clmLastName, clmPhoneNumber, clmEmail});
