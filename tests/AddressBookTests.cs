@@ -10,15 +10,6 @@ using Xunit;
 
 public class AddressBookTests
 {
-    private static SendMessage openSend(bool groups)
-    {
-        new main().loadResults("00", Ui.User, Ui.Password, false);
-        SendMessage form = new SendMessage();
-        form.Show();
-        Ui.Get<RadioButton>(form, groups ? "rdoGroups" : "rdoIndv").Checked = true;
-        return form;
-    }
-
     private static addressBookOutlook openOutlookBook(SendMessage form, int location)
     {
         Ui.Call(form, "btnAddressBook_Click", null, null);
@@ -35,7 +26,7 @@ public class AddressBookTests
     {
         Ui.Run(() =>
         {
-            SendMessage form = openSend(false);
+            SendMessage form = Stub.OpenSend(false);
             addressBookOutlook book = openOutlookBook(form, 1);
             ListView contacts = Ui.Get<ListView>(book, "lstContacts");
             contacts.Items.Cast<ListViewItem>().Single(i => i.Text == "Olive").Selected = true;
@@ -50,7 +41,7 @@ public class AddressBookTests
     {
         Ui.Run(() =>
         {
-            SendMessage form = openSend(true);
+            SendMessage form = Stub.OpenSend(true);
             addressBookOutlook book = openOutlookBook(form, 1);
             Ui.Get<ListView>(book, "lstGroups").Items.Cast<ListViewItem>().Single(i => i.Text == "Family").Selected = true;
             Ui.Call(book, "btnAdd_Click", null, null);

@@ -32,20 +32,12 @@ public class CommonFilesTests
         });
     }
 
-    private static SendMessage openSend()
-    {
-        new main().loadResults("00", Ui.User, Ui.Password, false);
-        SendMessage form = new SendMessage();
-        form.Show();
-        return form;
-    }
-
     [Fact]
     public void SendToTwoNumbersReachesTheService()
     {
         Ui.Run(() =>
         {
-            SendMessage form = openSend();
+            SendMessage form = Stub.OpenSend();
             form.setAddressBox("07700900001", true);
             form.setAddressBox("+44 7700 900002", true);
             Assert.Equal("07700900001; +44 7700 900002", form.txtDest.Text);
@@ -61,7 +53,7 @@ public class CommonFilesTests
     {
         Ui.Run(() =>
         {
-            SendMessage form = openSend();
+            SendMessage form = Stub.OpenSend();
             form.txtDest.Text = "07700900003";
             Ui.Get<DateTimePicker>(form, "dtpScheduled").Value = DateTime.Now.AddHours(2);
             string reference = Stub.SendAdvanced(form, "Later", 1);
@@ -74,7 +66,7 @@ public class CommonFilesTests
     {
         Ui.Run(() =>
         {
-            SendMessage form = openSend();
+            SendMessage form = Stub.OpenSend();
             ComboBox fixedMessages = Ui.Get<ComboBox>(form, "cboFixed");
             TextBox text = Ui.Get<TextBox>(form, "txtMessage1");
             Ui.Call(form, "btnNormal_Click_1", null, null);
@@ -97,7 +89,7 @@ public class CommonFilesTests
     {
         Ui.Run(() =>
         {
-            SendMessage form = openSend();
+            SendMessage form = Stub.OpenSend();
             TextBox basic = Ui.Get<TextBox>(form, "txtMessage");
             foreach (var c in new[] { new { Length = 0, Left = "160", Parts = "1" }, new { Length = 159, Left = "1", Parts = "1" }, new { Length = 160, Left = "146", Parts = "2" },
                 new { Length = 306, Left = "0", Parts = "2" }, new { Length = 307, Left = "152", Parts = "3" } })
@@ -118,7 +110,7 @@ public class CommonFilesTests
     {
         Ui.Run(() =>
         {
-            SendMessage form = openSend();
+            SendMessage form = Stub.OpenSend();
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".sms");
             form.setMessageTextGui("Saved text");
             form.txtDest.Text = "07700900001;07700900002";
@@ -155,7 +147,7 @@ public class CommonFilesTests
     {
         Ui.Run(() =>
         {
-            SendMessage form = openSend();
+            SendMessage form = Stub.OpenSend();
             form.isIndv = 1;
             addressBookOutlook book = new addressBookOutlook(form, Ui.User, Ui.Password);
             book.Show();

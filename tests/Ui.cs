@@ -188,6 +188,18 @@ public static class Stub
     }
 
     /// <summary>
+    /// Signs in through the controller and shows a send window in individual or group mode.
+    /// </summary>
+    public static CommonFiles.SendMessage OpenSend(bool groups = false)
+    {
+        new CommonFiles.main().loadResults("00", Ui.User, Ui.Password, false);
+        CommonFiles.SendMessage form = new CommonFiles.SendMessage();
+        form.Show();
+        Ui.Get<RadioButton>(form, groups ? "rdoGroups" : "rdoIndv").Checked = true;
+        return form;
+    }
+
+    /// <summary>
     /// Sends from the advanced panel of a shown send window with a new reference, and gives the
     /// reference once the window reports the count.
     /// </summary>

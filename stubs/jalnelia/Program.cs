@@ -109,7 +109,7 @@ namespace Jalnelia
             string service = path.Substring(path.LastIndexOf('/') + 1).Replace(".asmx", "");
             string op = (path.Contains("/Simple/") ? "Simple" : "") + service + "." + call.LocalName;
             Account account = accounts.FirstOrDefault(a => a.User == arg("Username") && a.Password == arg("Password"));
-            Dictionary<string, string> outs = new Dictionary<string, string> { { "ResultText", "OK" }, { "Code", "00" } };
+            Dictionary<string, string> outs = new Dictionary<string, string>();
             string result;
             if (account == null)
             {
