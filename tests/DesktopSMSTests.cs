@@ -57,9 +57,10 @@ public class DesktopSMSTests
         Ui.Server();
         string reference = Guid.NewGuid().ToString();
         string file = Path.Combine(Path.GetTempPath(), reference + ".sms");
-        File.WriteAllText(file, "<?xml version=\"1.0\"?><Message><Text>From a file</Text><Address>07700900001;07700900002</Address><Reference>" + reference
-            + "</Reference><DateToSend>" + DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss") + "</DateToSend></Message>");
-        string output = console(() => typeof(silent).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "/s", "/m:ignored", "/u:" + Ui.User, "/p:" + Ui.Password, file } }));
+        // Laid out as saveMessage writes it: the send date inside Reference.
+        File.WriteAllText(file, "<?xml version=\"1.0\"?><Message><Text>From a file</Text><Address>07700900001;07700900002</Address><Reference><DateToSend>"
+            + DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss") + "</DateToSend></Reference></Message>");
+        string output = console(() => typeof(silent).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "/s", "/m:ignored", "/g:" + reference, "/u:" + Ui.User, "/p:" + Ui.Password, file } }));
         Assert.Contains("Sent! Please press enter.", output);
         Assert.Equal(new[] { "07700900001 Pending", "07700900002 Pending" }, Stub.Sent(reference));
     }

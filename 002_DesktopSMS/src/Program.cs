@@ -115,8 +115,8 @@ namespace DesktopSMS
                                                 {
                                                     case ("Text"):
                                                         // Each value is read from the node right after the
-                                                        // start tag, so a value is expected as plain text
-                                                        // directly inside the element.
+                                                        // start tag, as plain text directly inside the element;
+                                                        // a Reference may instead wrap DateToSend.
                                                         xreader.Read();
                                                         message = xreader.Value.ToString();
                                                         break;
@@ -128,6 +128,8 @@ namespace DesktopSMS
 
                                                     case ("Reference"):
                                                         xreader.Read();
+                                                        if (xreader.Name == "DateToSend")
+                                                            goto case ("DateToSend");
                                                         reference = xreader.Value.ToString();
                                                         break;
 

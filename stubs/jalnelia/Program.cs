@@ -326,7 +326,7 @@ namespace Jalnelia
             {
                 records.Append("<Record><DateSubmitted>" + m.Submitted.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "</DateSubmitted><Status>" + m.Status
                     + "</Status><GUID>" + Escape(m.Guid) + "</GUID><Message>" + Escape(m.Text) + "</Message><Destination>" + Escape(m.Destination)
-                    + "</Destination><DateReceived>" + (m.Status == "Success" ? m.ToSend.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) : "") + "</DateReceived></Record>");
+                    + "</Destination><DateReceived>" + (m.Status == "Success" ? (m.ToSend > m.Submitted ? m.ToSend : m.Submitted).ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) : "") + "</DateReceived></Record>");
             }
             records.Append("</ReportPage>");
             return Response("00", "", rows.Count + " records were returned", records.ToString());
