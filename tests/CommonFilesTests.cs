@@ -33,6 +33,21 @@ public class CommonFilesTests
     }
 
     [Fact]
+    public void HelpContentsOpensTheCompiledHelpBesideTheProgram()
+    {
+        string viewer = Path.GetTempFileName(), opened = viewer + ".opened";
+        File.WriteAllText(viewer, "#!/bin/sh\nprintf '%s' \"$1\" > " + opened + "\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+        Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+        Ui.Run(() => Ui.Call(Stub.OpenSend(), "mnuHelp_Activate", null, null));
+        Ui.Run(() => Ui.WaitFor(() => File.Exists(opened) && File.ReadAllText(opened).EndsWith(".chm")));
+        Assert.Equal(Path.Combine(Application.StartupPath, "DesktopSMS.chm"), File.ReadAllText(opened).Replace('\\', '/'));
+        // The build puts the compiled help beside the program (here, beside CommonFiles.exe in the test's folder).
+        string help = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DesktopSMS.chm");
+        Assert.Equal("ITSF", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(help), 0, 4));
+    }
+
+    [Fact]
     public void SendToTwoNumbersReachesTheService()
     {
         Ui.Run(() =>
