@@ -39,8 +39,11 @@ public class CommonFilesTests
         File.WriteAllText(viewer, "#!/bin/sh\nprintf '%s' \"$1\" > " + opened + "\n");
         System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
         Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
-        Ui.Run(() => Ui.Call(Stub.OpenSend(), "mnuHelp_Activate", null, null));
-        Ui.Run(() => Ui.WaitFor(() => File.Exists(opened) && File.ReadAllText(opened).EndsWith(".chm")));
+        Ui.Run(() =>
+        {
+            Ui.Call(Stub.OpenSend(), "mnuHelp_Activate", null, null);
+            Ui.WaitFor(() => File.Exists(opened) && File.ReadAllText(opened).EndsWith(".chm"));
+        });
         Assert.Equal(Path.Combine(Application.StartupPath, "DesktopSMS.chm"), File.ReadAllText(opened).Replace('\\', '/'));
         // The build puts the compiled help beside the program (here, beside CommonFiles.exe in the test's folder).
         string help = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DesktopSMS.chm");
