@@ -29,10 +29,17 @@ public class AddressBookTests
             SendMessage form = Stub.OpenSend(false);
             addressBookOutlook book = openOutlookBook(form, 1);
             ListView contacts = Ui.Get<ListView>(book, "lstContacts");
-            contacts.Items.Cast<ListViewItem>().Single(i => i.Text == "Olive").Selected = true;
+            // Mo has a mobile number and no e-mail address.
+            foreach (ListViewItem item in contacts.Items.Cast<ListViewItem>().Where(i => i.Text == "Olive" || i.Text == "Mo"))
+                item.Selected = true;
             Ui.Call(book, "btnAdd_Click", null, null);
-            Assert.Equal("Olive Green(07700900101)", form.txtDest.Text);
-            Assert.Equal(new[] { "07700900101 Success" }, Stub.Sent(Stub.SendAdvanced(form, "To a contact", 1)));
+            Assert.Equal("Mo Bile(07700900103);Olive Green(07700900101)", form.txtDest.Text);
+
+            book = openOutlookBook(form, 2);
+            Ui.Get<ListView>(book, "lstContacts").Items.Cast<ListViewItem>().Single(i => i.Text == "Sue").Selected = true;
+            Ui.Call(book, "btnAdd_Click", null, null);
+            Assert.Equal("Mo Bile(07700900103);Olive Green(07700900101);Sue Gest(07700900201)", form.txtDest.Text);
+            Assert.Equal(new[] { "07700900101 Success", "07700900103 Success", "07700900201 Success" }, Stub.Sent(Stub.SendAdvanced(form, "To contacts", 3)));
         });
     }
 
@@ -50,10 +57,19 @@ public class AddressBookTests
             ListView groups = Ui.Get<ListView>(book, "lstGroups");
             groups.Items.Cast<ListViewItem>().Single(i => i.Text == "Team").Selected = true;
             Ui.Call(book, "btnAdd_Click", null, null);
-            Assert.Equal("Family(SMS);Team(SMS)", form.txtDest.Text);
 
-            string reference = Stub.SendAdvanced(form, "To two groups", 4);
-            Assert.Equal(new[] { "07700900001 Success", "07700900002 Success", "07700900101 Success", "07700900301 Success" }, Stub.Sent(reference));
+            // By e-mail, Family also reaches Nia, who is in the global address list without a mobile number.
+            book = openOutlookBook(form, 1);
+            Ui.Get<RadioButton>(book, "rdEmail").Checked = true;
+            Ui.Get<ListView>(book, "lstGroups").Items.Cast<ListViewItem>().Single(i => i.Text == "Family").Selected = true;
+            Ui.Call(book, "btnAdd_Click", null, null);
+            Assert.Equal("Family(SMS);Team(SMS);Family(Email)", form.txtDest.Text);
+
+            // A space typed after a separator changes nothing.
+            form.txtDest.Text = "Family(SMS); Team(SMS); Family(Email)";
+            string reference = Stub.SendAdvanced(form, "To two groups", 7);
+            Assert.Equal(new[] { "07700900001 Success", "07700900002 Success", "07700900101 Success", "07700900301 Success",
+                "gail@example.com Success", "nia@example.com Success", "olive@example.com Success" }, Stub.Sent(reference));
         });
     }
 
@@ -97,6 +113,9 @@ public class AddressBookTests
             Assert.Equal(new[] { "Office", "Office Teams" }, dbs.Cast<string[]>().Select(d => d[0]));
             Assert.Equal("SELECT first, last, phone, email FROM people", ((string[])dbs[0])[2]);
             Assert.Equal(new[] { "", "Group" }, dbs.Cast<string[]>().Select(d => d[4]));
+            // Without a groupquery element a database is one of individuals.
+            File.WriteAllText(configFile, File.ReadAllText(configFile).Replace("<groupquery></groupquery>", ""));
+            Assert.Equal(new[] { "", "Group" }, addressBookdbe.loadDBs().Cast<string[]>().Select(d => d[4]));
             File.Delete(configFile);
             Assert.Null(addressBookdbe.loadDBs());
         });
@@ -135,8 +154,9 @@ public class AddressBookTests
             Ui.Call(book, "txtTypeName_KeyUp", null, new KeyEventArgs(Keys.A));
             Assert.Equal(new[] { "Jack" }, contacts.SelectedItems.Cast<ListViewItem>().Select(i => i.Text));
             Ui.Call(book, "btnTo_Click", null, null);
+            form.txtDest.Text = "07700900001";
             Ui.Call(book, "btnAdd_Click", null, null);
-            Assert.Equal("Jack Frost(07700900402)", form.txtDest.Text);
+            Assert.Equal("07700900001;Jack Frost(07700900402)", form.txtDest.Text);
         }));
     }
 

@@ -33,6 +33,16 @@ public class CommonFilesTests
     }
 
     [Fact]
+    public void RememberedSignInThatNoLongerVerifiesOpensTheLoginWindow()
+    {
+        Ui.Run(() =>
+        {
+            new main().loadResults("00", Ui.User, "changed", true);
+            Assert.IsType<login>(Ui.Start(typeof(Program).Assembly));
+        });
+    }
+
+    [Fact]
     public void HelpContentsOpensTheCompiledHelpBesideTheProgram()
     {
         string viewer = Path.GetTempFileName(), opened = viewer + ".opened";
@@ -63,6 +73,13 @@ public class CommonFilesTests
             Ui.Call(form, "sendBasic_Click", null, null);
             Ui.WaitForMessage("2 message(s) were sent.");
             Ui.WaitFor(() => form.txtDest.Text == "");
+
+            // Past 999 destinations the rest go in a second batch.
+            form.txtDest.Text = string.Join(";", Enumerable.Range(1000000, 1000));
+            form.setMessageTextGui("To a thousand");
+            Ui.Call(form, "sendBasic_Click", null, null);
+            Ui.WaitForMessage("1 message(s) were sent.");
+            Assert.Equal(0, Ui.Get<int>(form, "count"));
         });
     }
 
@@ -139,6 +156,13 @@ public class CommonFilesTests
             form.openMessage(file);
             Assert.Equal("Saved text", Ui.Get<TextBox>(form, "txtMessage").Text);
             Assert.Equal("07700900001;07700900002", form.txtDest.Text);
+
+            // Saved from the advanced panel, its text is what the file keeps.
+            Ui.Call(form, "btnNormal_Click_1", null, null);
+            Ui.Get<TextBox>(form, "txtMessage1").Text = "Edited text";
+            form.saveMessage();
+            form.openMessage(file);
+            Assert.Equal("Edited text", Ui.Get<TextBox>(form, "txtMessage").Text);
         });
     }
 
@@ -168,9 +192,14 @@ public class CommonFilesTests
             SendMessage form = Stub.OpenSend();
             form.isIndv = 1;
             addressBookOutlook book = new addressBookOutlook(form, Ui.User, Ui.Password);
-            book.Show();
             ListView contacts = Ui.Get<ListView>(book, "lstContacts");
-            Ui.WaitFor(() => contacts.Items.Count == 3);
+            // The window gets its handle before it loads, as on Windows; Mono may make it only after.
+            Assert.NotEqual(IntPtr.Zero, book.Handle);
+            Ui.CrossThreadChecked(() =>
+            {
+                book.Show();
+                Ui.WaitFor(() => contacts.Items.Count == 3);
+            });
             Assert.Equal(new[] { "Ann", "Lee", "07700900001", "ann@example.com" }, contacts.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
 
             form.isIndv = 0;

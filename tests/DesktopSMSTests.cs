@@ -66,6 +66,16 @@ public class DesktopSMSTests
     }
 
     [Fact]
+    public void RememberedSignInThatNoLongerVerifiesOpensTheLoginWindow()
+    {
+        Ui.Run(() =>
+        {
+            new MainController().loadResults("00", Ui.User, "changed", true);
+            Assert.IsType<Login>(Ui.Start(typeof(silent).Assembly, new object[] { new string[0] }));
+        });
+    }
+
+    [Fact]
     public void ControllerStoresTheSignInAndReadsItBack()
     {
         Ui.Run(() =>

@@ -62,10 +62,21 @@ public class ReportTests
             Assert.True(Ui.Get<Button>(form, "btnPrev").Enabled);
 
             Ui.Call(form, "btnPrev_Click", null, null);
+            Assert.False(Ui.Get<LinkLabel>(form, "lblToday").Enabled);
             Ui.WaitFor(() => label(form, "lblPage") != "");
             Assert.Equal("Page :1 / " + pages, label(form, "lblPage"));
             Assert.Equal("Record Count : 1 - 100 of " + total, label(form, "lblRecordCount"));
             Assert.Equal(100, list.Items.Count);
+
+            // A page or a report that the service does not answer lists none of the rows before it.
+            foreach (var c in new[] { new { Setting = "CommonFiles_SimpleReport_Report", Click = "btnNext_Click" }, new { Setting = "CommonFiles_Report_Report", Click = "lblToday_LinkClicked" } })
+                Ui.Unreachable(c.Setting, () =>
+                {
+                    Ui.Call(form, c.Click, null, null);
+                    Ui.WaitForMessage("Error contacting server.");
+                    Ui.WaitFor(() => Ui.Get<ProgressBar>(form, "prgReportLoad").Value == 100);
+                    Assert.Empty(list.Items);
+                });
         });
     }
 

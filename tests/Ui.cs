@@ -144,6 +144,64 @@ public static class Ui
         return Application.OpenForms.OfType<T>().Except(before).Single();
     }
 
+    /// <summary>
+    /// Runs a program's entry point on this thread and gives the first window it shows, which is
+    /// closed at once so that the start returns; null when it shows none.
+    /// </summary>
+    public static Form Start(Assembly program, params object[] args)
+    {
+        List<Form> before = Application.OpenForms.Cast<Form>().ToList();
+        Form opened = null;
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            opened = Application.OpenForms.Cast<Form>().Except(before).FirstOrDefault(f => f.Visible);
+            if (opened != null)
+            {
+                timer.Stop();
+                opened.Close();
+            }
+        };
+        timer.Start();
+        program.EntryPoint.Invoke(null, args.Length == 0 ? null : args);
+        timer.Stop();
+        return opened;
+    }
+
+    /// <summary>
+    /// Runs body with the web-service URL setting of that name pointed at a port where nothing
+    /// answers.
+    /// </summary>
+    public static void Unreachable(string setting, Action body)
+    {
+        object url = CommonFiles.Properties.Settings.Default[setting];
+        CommonFiles.Properties.Settings.Default[setting] = "http://127.0.0.1:1/";
+        try
+        {
+            body();
+        }
+        finally
+        {
+            CommonFiles.Properties.Settings.Default[setting] = url;
+        }
+    }
+
+    /// <summary>
+    /// Runs body with controls refusing calls from other threads, as under a debugger.
+    /// </summary>
+    public static void CrossThreadChecked(Action body)
+    {
+        Control.CheckForIllegalCrossThreadCalls = true;
+        try
+        {
+            body();
+        }
+        finally
+        {
+            Control.CheckForIllegalCrossThreadCalls = false;
+        }
+    }
+
     public static T Get<T>(object target, string field)
     {
         return (T)findField(target.GetType(), field).GetValue(target);

@@ -24,10 +24,15 @@ namespace CommonFiles
                 username = Properties.Settings.Default.username.ToString();
                 password = encryption.DecryptString(Properties.Settings.Default.password.ToString(), "<passphrase>");
                 new ukAccount.Account().Verify(username, password, ref resultText, ref resultCode);
-                // The send window opens only when Verify reports code "00".
+                // The send window opens only when Verify reports code "00"; otherwise the login
+                // window opens, so the user can sign in again.
                 if (resultCode == "00")
                 {
                     Application.Run(new SendMessage());
+                }
+                else
+                {
+                    Application.Run(new login());
                 }
             }
             else

@@ -147,7 +147,7 @@ namespace CommonFiles
 
                 error = "Please select a report to display results";
                 errorLoad(error);
-                lblError.ForeColor.Equals("Black");
+                lblError.ForeColor = Color.Black;
 
                 btnNext.Enabled = false;
                 btnPrev.Enabled = false;
@@ -394,10 +394,10 @@ namespace CommonFiles
                 {
                     ApplicationLogger.ErrorLog(this.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex1, string.Empty);
                     MessageBox.Show("Error contacting server.", "jalnelia - Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    // xml still holds an earlier reply, which must not be listed for this report.
+                    return;
                 }
 
-                // Parsing runs even when the call above threw. In that case xml still holds
-                // whatever an earlier call left in it.
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(xml);
                 
@@ -461,8 +461,7 @@ namespace CommonFiles
                         page = getMessagePageNodeList[n].Attributes["Page"].Value;
                         recordCount = getMessagePageNodeList[n].Attributes["TotalItems"].Value;
                         // Starts the record range at 1 - 100 for page 1. showRecordDetails builds
-                        // on these values when Next or Prev is used. Only the Standard path sets
-                        // them.
+                        // on these values when Next or Prev is used.
                         TotalRecordCount = 100;
                         currentRecordCount = 1;
                         // Rounds up to whole pages of 100, for example TotalItems 250 gives 3
@@ -511,12 +510,12 @@ namespace CommonFiles
                             // Subtracting the row count would leave an uneven end, so Total is
                             // taken from the old start minus one instead. Example: start 201 of
                             // 250 gives 200.
-                            if (TotalRecordCount != Convert.ToInt16(recordCount))
+                            if (TotalRecordCount != Convert.ToInt32(recordCount))
                                 this.BeginInvoke((EventHandler)delegate(object e, EventArgs x)
                                 {
                                     TotalRecordCount -= lstReports.Items.Count;
                                 });
-                            if (TotalRecordCount == Convert.ToInt16(recordCount))
+                            if (TotalRecordCount == Convert.ToInt32(recordCount))
                                 TotalRecordCount = currentRecordCount - 1;
                             // Assumes every earlier page held exactly 100 records. Example: a
                             // start of 201 becomes 101.
@@ -559,9 +558,9 @@ namespace CommonFiles
 
                         if (prevPageClick)
                         {
-                            if (TotalRecordCount != Convert.ToInt16(recordCount))
+                            if (TotalRecordCount != Convert.ToInt32(recordCount))
                                 TotalRecordCount -= lstReports.Items.Count;
-                            if (TotalRecordCount == Convert.ToInt16(recordCount))
+                            if (TotalRecordCount == Convert.ToInt32(recordCount))
                                 TotalRecordCount = currentRecordCount - 1;
                             currentRecordCount -= 100;
 
@@ -762,6 +761,7 @@ namespace CommonFiles
                 catch
                 {
                     MessageBox.Show("Error contacting server.", "jalnelia", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
 
                 XmlDocument doc = new XmlDocument();
@@ -822,9 +822,9 @@ namespace CommonFiles
                         rep = getMessagePageNodeList[n].Attributes["ReportID"].Value;
                         page = getMessagePageNodeList[n].Attributes["Page"].Value;
                         recordCount = getMessagePageNodeList[n].Attributes["TotalItems"].Value;
-                        // Unlike the Standard path, this branch does not set TotalRecordCount or
-                        // currentRecordCount. Paging after a date report starts from whatever
-                        // those fields hold after resetValues.
+                        // Starts the record range at 1 - 100 for page 1, as the Standard path does.
+                        TotalRecordCount = 100;
+                        currentRecordCount = 1;
                         totalPageCount = Convert.ToInt32((getPageCount(recordCount)));
                     }
                 }
@@ -906,15 +906,16 @@ namespace CommonFiles
 
                     bgWorker.DoWork += new DoWorkEventHandler(bgWorker_DoWork_Reference);
                     bgWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorker_RunWorkerCompleted_Reference);
-                    bgWorker.RunWorkerAsync();
+                    // The reference is read here, on the UI thread, and handed to the worker.
+                    bgWorker.RunWorkerAsync(txtRef.Text);
                 }
             }
             catch ( Exception ex ) { ApplicationLogger.ErrorLog( this.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex, string.Empty ); } 
         }
 
         /// <summary>
-        /// ByReference worker. For any code other than "00" it only re-enables the controls, with
-        /// no message box.
+        /// ByReference worker. For any code other than "00" it shows the reason and re-enables the
+        /// controls.
         /// </summary>
         private void bgWorker_DoWork_Reference(object sender, DoWorkEventArgs e)
         {
@@ -932,12 +933,13 @@ namespace CommonFiles
                     reportUK.Proxy = System.Net.WebRequest.DefaultWebProxy;
                     reportUK.Proxy.Credentials = System.Net.WebRequest.DefaultWebProxy.Credentials;
                     ApplicationLogger.Log(this.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, "Report :: ByReference.Report Type :" + type, username);
-                    xml = reportUK.ByReference(username, password, txtRef.Text, ref reportArray, ref resultText, ref code);
+                    xml = reportUK.ByReference(username, password, (string)e.Argument, ref reportArray, ref resultText, ref code);
                     ApplicationLogger.Log(this.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, "Web service Result : " + resultText + " code :" + code, username);
                 }
                 catch
                 {
                     MessageBox.Show("Error contacting server.", "jalnelia - Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
 
                 XmlDocument doc = new XmlDocument();
@@ -959,6 +961,7 @@ namespace CommonFiles
                 // the method returns here.
                 if (errorCode != "00")
                 {
+                    MessageBox.Show(errorReason, "jalnelia - Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     enable();
                     return;
                 }
@@ -990,6 +993,8 @@ namespace CommonFiles
                         rep = getMessagePageNodeList[n].Attributes["ReportID"].Value;
                         page = getMessagePageNodeList[n].Attributes["Page"].Value;
                         recordCount = getMessagePageNodeList[n].Attributes["TotalItems"].Value;
+                        TotalRecordCount = 100;
+                        currentRecordCount = 1;
                         totalPageCount = Convert.ToInt32((getPageCount(recordCount)));
                     }
                 }
@@ -1151,9 +1156,9 @@ namespace CommonFiles
             {
                 ApplicationLogger.ErrorLog(this.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex, string.Empty);
                 MessageBox.Show("Error contacting server.", "jalnelia - Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // xml still holds the previous page, which must not be shown as this one.
+                return;
             }
-            // If the call threw, xml still holds the previous reply and that reply is parsed
-            // again.
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xml);
             XmlElement root = doc.DocumentElement;
@@ -1253,6 +1258,7 @@ namespace CommonFiles
                 lblError.Text = "Loading please wait ...";
                 prevPageClick = true;
                 nextPageClick = false;
+                disable();
                 progressbarLoad(0);
 
                 BackgroundWorker bgWorker = new BackgroundWorker();

@@ -153,10 +153,15 @@ namespace CommonFiles
         {
             try
             {
-                tsslblMessage.Margin = new Padding(180, 3, 0, 2);
-                tsslblMessage.Text = "Sending message please wait...";
-                this.UseWaitCursor = true;
-                
+                // This runs on a worker thread, so the controls are set and read on the UI thread.
+                string destText = "", messageText = "", messageText1 = "", referenceText = "";
+                this.Invoke(new EventHandler((s, x) =>
+                {
+                    tsslblMessage.Margin = new Padding(180, 3, 0, 2);
+                    tsslblMessage.Text = "Sending message please wait...";
+                    this.UseWaitCursor = true;
+                    destText = txtDest.Text; messageText = txtMessage.Text; messageText1 = txtMessage1.Text; referenceText = txtReference.Text;
+                }));
 
                 int sent = 0;
                 decimal b = 0.0M, t = 0.0M;
@@ -164,17 +169,17 @@ namespace CommonFiles
 
                 // Entries are separated by ';'. A trailing ';' yields an empty final entry. The
                 // click handlers refuse an empty txtDest before this worker starts.
-                string[] destinations = txtDest.Text.Split(';');
+                string[] destinations = destText.Split(';');
                 // TypeList, sourceTypeList and destList are appended together, one item each per
                 // accepted destination. That keeps a single index describing one destination
                 // across the three arrays handed to Send.
                 List<string> TypeList = new List<string>();
                 List<string> sourceTypeList = new List<string>();
                 List<string> destList = new List<string>();
-                // Entries are flushed to the service in batches. A flush happens when j reaches
-                // maxDests - 1 or when count + j reaches the last index. With three entries, the
-                // single Send happens at j = 2. count then becomes 2, which equals Length - 1, so
-                // the loop ends and count returns to 0.
+                // Entries are flushed to the service in batches of maxDests. count holds the entries
+                // already flushed. A flush happens when the batch from count to j is full or j is
+                // the last index. With three entries, the single Send happens at j = 2. count then
+                // becomes 3, which equals Length, so the loop ends and count returns to 0.
                 int maxDests = 999;
                 for (int j = 0; j < destinations.Length; j++)
                 {
@@ -191,7 +196,9 @@ namespace CommonFiles
                             foreach (KeyValuePair<string, int> entry in GroupContactList)
                             {
                                 string val = entry.Key;
-                                if (destinations[j].Equals(val))
+                                // Entries typed or joined with "; " keep a leading space, so the
+                                // entry is trimmed before the exact match.
+                                if (destinations[j].Trim().Equals(val))
                                 {
                                     if (!destList.Contains(val))
                                     {
@@ -258,18 +265,17 @@ namespace CommonFiles
                         destList.Add(destinations[j]);
                     }
 
-                    // count is a field, not a local. It only returns to 0 through the break below,
-                    // so it carries over into the next send whenever that branch is not reached.
-                    if (j == maxDests-1 || (count + j) == (destinations.Length - 1))
+                    // count is a field, not a local. It returns to 0 through the break below, which
+                    // the last flush always reaches.
+                    if (j - count == maxDests-1 || j == (destinations.Length - 1))
                     {
-                        count += j;
+                        count = j + 1;
                        
                             string[] dests = destList.ToArray();
                             string[] type1 = TypeList.ToArray();
                             string[] sourceType = sourceTypeList.ToArray();
-                            // scheduledTime is refreshed from the picker on every flush, so any
-                            // value stored by openMessage is replaced before the advanced branch
-                            // uses it.
+                            // scheduledTime is refreshed from the picker on every flush; openMessage
+                            // sets the picker as well as this field.
                             scheduledTime = dtpScheduled.Value;
 
                             ukMessage.Message m = new ukMessage.Message();
@@ -284,7 +290,7 @@ namespace CommonFiles
                             {
                                     try
                                     {
-                                        m.Send(username, password, type1, sourceType, dests, txtMessage.Text, DateTime.UtcNow, null, null, ref sent, ref b, ref t, ref resultText, ref code);
+                                        m.Send(username, password, type1, sourceType, dests, messageText, DateTime.UtcNow, null, null, ref sent, ref b, ref t, ref resultText, ref code);
                                         // messagecount is overwritten after each Send with the
                                         // sent value passed back by ref. The completion dialog
                                         // therefore shows the value from the last batch.
@@ -292,6 +298,8 @@ namespace CommonFiles
                                     }
                                     catch (Exception ex)
                                     {
+                                        // The completion handler must not read an earlier call's success.
+                                        code = ""; resultText = ex.Message;
                                         ApplicationLogger.ErrorLog(Name, MethodBase.GetCurrentMethod().Name, ex, "", false);
                                         MessageBox.Show("Error contacting server.", "jalnelia - Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
@@ -301,15 +309,16 @@ namespace CommonFiles
                             {
                                     // An empty reference box is passed as null rather than as an
                                     // empty string.
-                                    if (!txtReference.Text.Equals(""))
+                                    if (!referenceText.Equals(""))
                                     {
                                         try
                                         {
-                                            m.Send(username, password, type1, sourceType, dests, txtMessage1.Text, scheduledTime, txtReference.Text, null, ref sent, ref b, ref t, ref resultText, ref code);
+                                            m.Send(username, password, type1, sourceType, dests, messageText1, scheduledTime, referenceText, null, ref sent, ref b, ref t, ref resultText, ref code);
                                             messagecount = sent;
                                         }
                                         catch (Exception ex)
                                         {
+                                            code = ""; resultText = ex.Message;
                                             ApplicationLogger.ErrorLog(Name, MethodBase.GetCurrentMethod().Name, ex, "", false);
                                             MessageBox.Show("Error contacting server.", "jalnelia - Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         }
@@ -318,11 +327,12 @@ namespace CommonFiles
                                     {
                                         try
                                         {
-                                            m.Send(username, password, type1, sourceType, dests, txtMessage1.Text, scheduledTime, null, null, ref sent, ref b, ref t, ref resultText, ref code);
+                                            m.Send(username, password, type1, sourceType, dests, messageText1, scheduledTime, null, null, ref sent, ref b, ref t, ref resultText, ref code);
                                             messagecount = sent;
                                         }
                                         catch (Exception ex)
                                         {
+                                            code = ""; resultText = ex.Message;
                                             ApplicationLogger.ErrorLog(Name, MethodBase.GetCurrentMethod().Name, ex, "", false);
                                             MessageBox.Show("Error contacting server.", "jalnelia - Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         }
@@ -335,7 +345,7 @@ namespace CommonFiles
                     // Only the final flush clears DtGroupDBContacts. The rows collected for this
                     // send are dropped here, so the next group send starts from whatever the
                     // address book adds next.
-                    if (count == (destinations.Length -1))
+                    if (count == destinations.Length)
                     {
                         DtGroupDBContacts.Rows.Clear();
                         count = 0;
@@ -1137,9 +1147,9 @@ namespace CommonFiles
                     xmlWriter.WriteStartDocument();
                     xmlWriter.WriteStartElement("Message");
                     xmlWriter.WriteStartElement("Text");
-                    // Only the basic box's text is written. txtReference is not saved, and the
-                    // Reference element only wraps the date.
-                    xmlWriter.WriteString(txtMessage.Text);
+                    // The text of the box on the visible panel is written. txtReference is not
+                    // saved, and the Reference element only wraps the date.
+                    xmlWriter.WriteString(pnlAdvanced.Visible ? txtMessage1.Text : txtMessage.Text);
                     xmlWriter.WriteEndElement();
                     xmlWriter.WriteStartElement("Address");
                     xmlWriter.WriteString(txtDest.Text);
@@ -1245,9 +1255,9 @@ namespace CommonFiles
                                         case "DateToSend":
                                             xmlReader.Read();
                                             string newDate = xmlReader.Value.ToString();
-                                            // Convert.ToDateTime uses the current culture. This
-                                            // sets only the field, not dtpScheduled.
-                                            scheduledTime = Convert.ToDateTime(newDate);
+                                            // Convert.ToDateTime uses the current culture. The
+                                            // picker is set too, because a send reads it.
+                                            dtpScheduled.Value = scheduledTime = Convert.ToDateTime(newDate);
                                             break;
                                     }
                                 }
@@ -1255,6 +1265,7 @@ namespace CommonFiles
                         }
                     }
                 }
+                xmlReader.Close();
                 // Remembering the opened path makes the next Save overwrite this file.
                 filename = file;
             }
@@ -1587,7 +1598,8 @@ namespace CommonFiles
                 BackgroundWorker bgWorker_2 = new BackgroundWorker();
                 bgWorker_2.DoWork += new DoWorkEventHandler(bgWorker_DoWork_Fixed);
                 bgWorker_2.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorker_RunWorkerCompleted_Fixed);
-                bgWorker_2.RunWorkerAsync();
+                // The reload starts once the add has finished, so it lists the new message.
+                bgWorker.RunWorkerCompleted += delegate { bgWorker_2.RunWorkerAsync(); };
 
             }
             catch (Exception ex)

@@ -286,7 +286,7 @@ namespace CommonFiles
                     System.Windows.Forms.ListViewItem l1 = new System.Windows.Forms.ListViewItem(clmFirstName);
                     l1.SubItems.Add(clmLastName);
                     l1.SubItems.Add(clmPhoneNumber);
-                    lstContacts.Items.Add(clmEmail);
+                    l1.SubItems.Add(clmEmail);
                     lstGroups.Items.Add(l1);
                     // The group list changes from List view to Details in the same way when its
                     // first row is added.

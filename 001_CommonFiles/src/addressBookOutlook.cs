@@ -238,8 +238,8 @@ namespace CommonFiles
                 tWSS.Proxy.Credentials          = System.Net.WebRequest.DefaultWebProxy.Credentials;
                 xml                             = tWSS.List(username, password,ref contactList,ref errorInfo, ref errInfo);
                 // An empty reply leaves the list as it is. Only a non-empty reply clears and
-                // refills it.
-                if (xml != string.Empty)        load2smsContacts(xml,lstContacts);
+                // refills it, and only while the service book is still the chosen source.
+                if (xml != string.Empty && addrBookType == (int)AddressBook.Addressbook2sms) load2smsContacts(xml,lstContacts);
                 xml                             = string.Empty;
             }
             catch (Exception contactsException)
@@ -262,7 +262,7 @@ namespace CommonFiles
                 // "//Record" matches at any depth, so records nested under any wrapper element are
                 // all picked up.
                 System.Xml.XmlNodeList  recordslist         = root.SelectNodes("//Record");
-                lstview.Items.Clear();
+                this.Invoke(new System.Windows.Forms.MethodInvoker(lstview.Items.Clear));
                 foreach (System.Xml.XmlNode node in recordslist)
                 {
                     string              firstName           = node["FirstName"].InnerText;
@@ -295,7 +295,7 @@ namespace CommonFiles
                 tWSS.Proxy                      = System.Net.WebRequest.DefaultWebProxy;
                 tWSS.Proxy.Credentials          = System.Net.WebRequest.DefaultWebProxy.Credentials;
                 xml                             = tWSS.List(username, password, ref groupList, ref errorInfo, ref errInfo);
-                if (xml != string.Empty)        load2smsGroups(xml, lstGroups);
+                if (xml != string.Empty && addrBookType == (int)AddressBook.Addressbook2sms) load2smsGroups(xml, lstGroups);
                 xml                             = string.Empty;
             }
             catch (Exception contactsException)
@@ -316,7 +316,7 @@ namespace CommonFiles
                 doc1.LoadXml(xml);
                 System.Xml.XmlElement   root                = doc1.DocumentElement;
                 System.Xml.XmlNodeList  recordslist         = root.SelectNodes("//Group");
-                lstview.Items.Clear();
+                this.Invoke(new System.Windows.Forms.MethodInvoker(lstview.Items.Clear));
                 foreach (System.Xml.XmlNode node in recordslist)
                 {
                     string              Group               = node["GroupName"].InnerText;
@@ -886,9 +886,8 @@ namespace CommonFiles
                     // value.
                     phoneNumber = string.Empty; 
                 }
-                // Unlike getIndividualList, this appends even when memberList is empty. A
-                // non-empty txtDest then gains a trailing ";".
-                sendMessage.txtDest.Text    = sendMessage.txtDest.Text != "" ? sendMessage.txtDest.Text + delimiter + memberList : memberList;
+                // As in getIndividualList, txtDest is left untouched when nothing usable was selected.
+                if (memberList != string.Empty) sendMessage.txtDest.Text    = sendMessage.txtDest.Text != "" ? sendMessage.txtDest.Text + delimiter + memberList : memberList;
                 Close();
             }
             catch (Exception Ex)
@@ -898,7 +897,7 @@ namespace CommonFiles
         }
 
         /// <summary>
-        /// Remove text after '(' in the group name...
+        /// Remove text after the last '(' in the group name...
         /// for eg: Outlook Group (OutlookContacts)
         /// will remove the '(OutlookContacts)' and return Outlook Group..
         /// </summary>
@@ -910,7 +909,7 @@ namespace CommonFiles
             {
                 if (groupName.Contains("("))
                 {
-                    return groupName.Substring(0, groupName.IndexOf("("));
+                    return groupName.Substring(0, groupName.LastIndexOf("("));
                 }
             }
             catch (Exception Ex)
@@ -978,7 +977,7 @@ namespace CommonFiles
                 }
                 
 
-                sendMessage.txtDest.Text = sendMessage.txtDest.Text != "" ? sendMessage.txtDest.Text + delimiter + listString : listString;
+                if (listString != string.Empty) sendMessage.txtDest.Text = sendMessage.txtDest.Text != "" ? sendMessage.txtDest.Text + delimiter + listString : listString;
                 Close();
 
             }
@@ -1079,7 +1078,7 @@ namespace CommonFiles
 
                     if (phoneNumber.Length <= 1) phoneNumber = string.Empty;
 
-                    result = result != string.Empty ? result + delimiter + phoneNumber : phoneNumber;
+                    if (phoneNumber != string.Empty) result = result != string.Empty ? result + delimiter + phoneNumber : phoneNumber;
                     phoneNumber = string.Empty;
                 }
 
@@ -1351,6 +1350,7 @@ namespace CommonFiles
                         ListViewItem item = new ListViewItem(firstName);
                         item.SubItems.Add(lastName);
                         item.SubItems.Add(phoneNumber);
+                        item.SubItems.Add(oContact.Email1Address);
                         lstContacts.Items.Add(item);
                     }
                     catch (Exception addRowException)
@@ -1399,9 +1399,8 @@ namespace CommonFiles
                             firstName = oContact.FirstName;
                             lastName = oContact.LastName;
                             phoneNumber = oContact.MobileTelephoneNumber;
-                            // ToString on a null Email1Address throws. The catch below logs it and
-                            // skips only that contact.
-                            EmailID = oContact.Email1Address.ToString();
+                            // A contact without an e-mail address is listed with an empty one.
+                            EmailID = oContact.Email1Address ?? string.Empty;
                             //
                             // Exclude all contacts with /ou=ExchangeAdministrative in the Email Address...
                             //
@@ -1484,7 +1483,7 @@ namespace CommonFiles
                             // If result is null, get it from GAL...
                             //
                             if (phoneNumber == string.Empty) phoneNumber = getGALContactDetailsByEmail(ooRecipient.Address, msgType);
-                            result      = result != string.Empty ? result + delimiter + phoneNumber : phoneNumber;
+                            if (phoneNumber != string.Empty) result = result != string.Empty ? result + delimiter + phoneNumber : phoneNumber;
                         }
                         return result;
                     }
@@ -1494,6 +1493,7 @@ namespace CommonFiles
             {
                 if (anyException.Message != string.Empty)
                 {
+                    ApplicationLogger.ErrorLog(this.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, anyException, username, false);
                 }
             }
             return result;
@@ -1569,7 +1569,7 @@ namespace CommonFiles
                                 foreach (Microsoft.Office.Interop.Outlook.AddressEntry anAE in aeList)
                                 {
                                     phoneNumber = getGALMemberDetails(anAE, msgType);
-                                    result      = result != string.Empty ? result + delimiter + phoneNumber : phoneNumber;
+                                    if (phoneNumber != string.Empty) result = result != string.Empty ? result + delimiter + phoneNumber : phoneNumber;
                                 }
                             }
                             // Returns at the first matching list, so later lists with the same
@@ -1583,7 +1583,7 @@ namespace CommonFiles
             {
                 if (e.Message != string.Empty)
                 {
-
+                    ApplicationLogger.ErrorLog(this.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, e, username, false);
                 }
             }
             return result;
@@ -1774,7 +1774,7 @@ namespace CommonFiles
                     {
                         Microsoft.Office.Interop.Outlook.ContactItem oContact = (Microsoft.Office.Interop.Outlook.ContactItem)OutlookItems[i + 1];
                         phoneNumber = oContact.MobileTelephoneNumber;
-                        EmailID     = oContact.Email1Address.ToString();
+                        EmailID     = oContact.Email1Address ?? string.Empty;
                         //
                         // Exclude all contacts with /ou=ExchangeAdministrative in the Email Address...
                         //
@@ -1825,7 +1825,8 @@ namespace CommonFiles
                     exchUser = gal.GetExchangeUser();
                     if (exchUser != null)
                     {
-                        if (exchUser.MobileTelephoneNumber != null)
+                        // A user without a mobile number can still be reached by e-mail.
+                        if (exchUser.MobileTelephoneNumber != null || msgType != MessageType.SMS)
                         {
                             phoneNumber = exchUser.MobileTelephoneNumber == null    ? string.Empty : exchUser.MobileTelephoneNumber;
                             email       = exchUser.PrimarySmtpAddress == null       ? string.Empty : exchUser.PrimarySmtpAddress;

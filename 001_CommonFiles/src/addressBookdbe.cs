@@ -326,6 +326,7 @@ namespace CommonFiles
 
         private void bgWorkerAppln_RunWorkerCompleted_Address(object sender, RunWorkerCompletedEventArgs e)
         {
+            enableControls(true);
             // DoWork catches its own exceptions, so Error is set only by exceptions thrown outside
             // that catch.
             if (e.Error != null)
@@ -356,10 +357,11 @@ namespace CommonFiles
                         }
                         catch
                         {
-                            // After a failed call, xml still holds its earlier value (empty on
-                            // first use); LoadXml below then throws and the outer catch logs it.
+                            // After a failed call, xml still holds its earlier value, which must
+                            // not be listed again.
                             MessageBox.Show("Error contacting server.", "jalnelia - Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                            cboLocation.Enabled = true;
+                            this.Invoke((MethodInvoker)delegate { cboLocation.Enabled = true; });
+                            return;
                         }
                         //open xml document
                         XmlDocument xDoc = new XmlDocument();
@@ -393,6 +395,7 @@ namespace CommonFiles
                         catch
                         {
                             MessageBox.Show("Error contacting server.", "jalnelia - Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                            return;
                         }
                         //open xml document
                         XmlDocument xDoc2 = new XmlDocument();
@@ -421,6 +424,7 @@ namespace CommonFiles
 
         private void bgWorker_RunWorkerCompleted_Address(object sender, RunWorkerCompletedEventArgs e)
         {
+            enableControls(true);
             if (e.Error != null)
             {
                 MessageBox.Show(e.Error.Message, "jalnelia - Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
@@ -524,9 +528,10 @@ namespace CommonFiles
 		{
 			try
 			{
-  				// Appends to the message destination with no separator, so the existing
-  				// destination text and txtTo run together unless one of them already ends in a
-  				// delimiter.
+  				// A delimiter separates the existing destination text from txtTo, unless the text
+  				// already ends in one.
+  				if (this.sendMessage.txtDest.Text != "" && !this.sendMessage.txtDest.Text.EndsWith(delimiter))
+  					this.sendMessage.txtDest.Text += delimiter;
   				this.sendMessage.txtDest.Text+=txtTo.Text;
 				Close();
 			}
@@ -541,12 +546,13 @@ namespace CommonFiles
 		/// </summary>
 		public static ArrayList loadDBs()
 		{
+			XmlTextReader xmlReader = null;
 			try
 			{
   				ArrayList DBs = new ArrayList();
 				//parse config file
 				string configFile = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Config.naz";
-                XmlTextReader xmlReader = new XmlTextReader(configFile);
+                xmlReader = new XmlTextReader(configFile);
                 // A null resolver prevents external DTDs and entities from being fetched while the
                 // file is parsed.
                 xmlReader.XmlResolver = null;
@@ -558,6 +564,8 @@ namespace CommonFiles
 						if (xmlReader.Name=="database")
 						{
                             pairData = new string[5];
+                            // Without a groupquery element the entry is a database of individuals.
+                            pairData[3] = pairData[4] = string.Empty;
                             // Reads child nodes until this database's end tag. A file that ends
                             // before that tag leaves the reader stuck at EOF, so this loop never
                             // exits.
@@ -589,9 +597,6 @@ namespace CommonFiles
 										case "groupquery":
 											xmlReader.Read();
 											pairData[3]=encryption.DecryptString(xmlReader.Value.ToString(), "DECRYPTION_KEY_PLACEHOLDER");
-                                            // If groupquery is absent, pairData[3] and [4] stay
-                                            // null; dBLoad then treats the entry as a group
-                                            // database, because null is not equal to string.Empty.
                                             if (pairData[3] != string.Empty)
                                             {
                                                 pairData[4] = "Group";
@@ -616,6 +621,7 @@ namespace CommonFiles
 			catch (Exception ex)
 			{
 				ApplicationLogger.ErrorLog("addressBookdbe.cs", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+				if (xmlReader != null) xmlReader.Close();
 				return null;
 			}
         }
@@ -687,8 +693,9 @@ namespace CommonFiles
         {
             try
             {
-                // A new worker starts on every selection; earlier ones keep running and can add
+                // The location stays disabled until the load completes, so no second worker adds
                 // rows to the list that was just cleared.
+                enableControls(false);
                 BackgroundWorker bgWorker = new BackgroundWorker();
                 bgWorker.DoWork += new DoWorkEventHandler(bgWorker_DoWork_Address);
                 bgWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorker_RunWorkerCompleted_Address);
@@ -703,6 +710,7 @@ namespace CommonFiles
         {
             try
             {
+                enableControls(false);
                 BackgroundWorker bgWorker = new BackgroundWorker();
                 bgWorker.DoWork += new DoWorkEventHandler(bgWorkerAppln_DoWork_Address);
                 bgWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerAppln_RunWorkerCompleted_Address);

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Reflection;
+using System.Linq;
 
 
 namespace DesktopSMS
@@ -92,6 +93,7 @@ namespace DesktopSMS
             {
                 // An existing login window is restored by isFormOpened, and here the focus moves
                 // to its username field.
+                log = Application.OpenForms.OfType<CommonFiles.login>().First(f => f.Text == log.Text);
                 log.setUsernameFocus();
             }
         }

@@ -48,8 +48,8 @@ namespace DesktopSMS
                         username = Properties.Settings.Default.username.ToString();
                         password = CommonFiles.encryption.DecryptString(Properties.Settings.Default.password.ToString(), "ENCRYPTION_KEY_PLACEHOLDER");
                         acc.Verify(Username: username, Password: password, ResultText: ref res, Code: ref code);
-                        // If the remembered credentials fail verification, no window is run and
-                        // the program exits.
+                        // If the remembered credentials fail verification, the login window
+                        // opens instead.
                         if (code == "00")
                         {
                             // The window opens with what /m, /n, /g or a .sms file give.
@@ -65,6 +65,10 @@ namespace DesktopSMS
                                 }
                             }
                             Application.Run(form);
+                        }
+                        else
+                        {
+                            Application.Run(new Login());
                         }
                     }
                     else
@@ -146,6 +150,7 @@ namespace DesktopSMS
                                 }
 
                             }
+                            xreader.Close();
                         }
                     }
 

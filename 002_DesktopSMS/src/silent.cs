@@ -160,15 +160,15 @@ namespace DesktopSMS
             }
             catch (WebException we)
             {
-                // Only a timeout is reported on the console. Any other web failure is rethrown to
-                // the caller and is not caught by the general handler below.
+                // A timeout has its own text on the console. Any other web failure is printed as
+                // the general handler below prints errors, so the caller still unloads the console.
                 if (we.Status == WebExceptionStatus.Timeout)
                 {
                     Console.WriteLine("The request took too long to complete");
                 }
                 else
                 {
-                    throw we;
+                    Console.WriteLine("An error occurred: " + we.Message);
                 }
             }
             catch (Exception e)
