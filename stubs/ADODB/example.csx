@@ -1,7 +1,7 @@
 // Makes an example SQLite file of contacts and groups (stubs/ADODB/example.db) and a Config.naz in
 // the home folder that names it twice: "Office" (individuals) and "Office Teams" (groups), each
 // value encrypted as addressBookdbe.loadDBs reads it. Run from the checkout, after the build:
-//   csharp -r:001_CommonFiles/bin/Debug/net48/CommonFiles.exe -r:Mono.Data.Sqlite stubs/ADODB/example.csx
+//   csharp -r:CommonFiles/bin/Debug/net48/CommonFiles.exe -r:Mono.Data.Sqlite stubs/ADODB/example.csx
 using System.IO;
 using Mono.Data.Sqlite;
 
