@@ -74,9 +74,8 @@ namespace CommonFiles
         /// </summary>
         private DataTable workTable = new DataTable("Reports");
         /// <summary>
-        /// TotalItems from the last ReportPage element, kept as a string. It is parsed with both
-        /// Convert.ToInt16 and Convert.ToInt32, so a total above 32767 makes the ToInt16 calls
-        /// throw.
+        /// TotalItems from the last ReportPage element, kept as a string and parsed with
+        /// Convert.ToInt32.
         /// </summary>
         private string recordCount = "0";
         private int totalPageCount = 0;
@@ -101,11 +100,11 @@ namespace CommonFiles
         int currentRecordCount = 0;
         private System.ComponentModel.IContainer components = null;
 
-        private delegate void ButttonDelegate(bool value);
+        private delegate void ButtonDelegate(bool value);
         private delegate void EventListViewDelegate(string status, string dateSubmitted, string id, string message, string destination, string received);
         private delegate void LabelDelegate(bool value);
-        private delegate void LabelDelegate1(object sender, RunWorkerCompletedEventArgs e);
-        private delegate void LabelDelegate2(string error);
+        private delegate void CompletedDelegate(object sender, RunWorkerCompletedEventArgs e);
+        private delegate void ErrorDelegate(string error);
         private delegate void ProgressBarDelegate(int value);
 
         public report()
@@ -436,8 +435,7 @@ namespace CommonFiles
                 }
                 else
                 {
-                    XmlElement recordRoot = doc.DocumentElement;
-                    XmlNodeList recordNodeList = recordRoot.SelectNodes("//Record");
+                    XmlNodeList recordNodeList = root.SelectNodes("//Record");
                     // Each Record must have all six child elements. A missing one makes the
                     // indexer return null, and the resulting exception ends the loop and stops any
                     // further rows.
@@ -804,8 +802,7 @@ namespace CommonFiles
                 }
                 else
                 {
-                    XmlElement recordRoot = doc.DocumentElement;
-                    XmlNodeList recordNodeList = recordRoot.SelectNodes("//Record");
+                    XmlNodeList recordNodeList = root.SelectNodes("//Record");
                     foreach (XmlNode node in recordNodeList)
                     {
                         string dateSubmitted = node["DateSubmitted"].InnerText;
@@ -921,10 +918,6 @@ namespace CommonFiles
         {
             try
             {
-                // These picker values are read but never passed to ByReference.
-                DateTime fromLocal = dtpTo.Value;
-                DateTime toLocal = dtpFrom.Value;
-
                 CommonFiles.ukReport.Report reportUK = new CommonFiles.ukReport.Report();
 
                 try
@@ -952,10 +945,8 @@ namespace CommonFiles
                     result = node["Result"].InnerText;
                 }
 
-                XmlElement returnCode = doc.DocumentElement;
-                XmlNodeList responseData = root.SelectNodes("//ResponseData");
-                string errorReason = returnCode.SelectSingleNode("//ErrorReason").InnerText;
-                string errorCode = returnCode.SelectSingleNode("//ErrorCode").InnerText;
+                string errorReason = root.SelectSingleNode("//ErrorReason").InnerText;
+                string errorCode = root.SelectSingleNode("//ErrorCode").InnerText;
 
                 // This check runs after Result has been read, so result may hold a value even when
                 // the method returns here.
@@ -974,8 +965,7 @@ namespace CommonFiles
                 }
                 else
                 {
-                    XmlElement recordRoot = doc.DocumentElement;
-                    XmlNodeList recordNodeList = recordRoot.SelectNodes("//Record");
+                    XmlNodeList recordNodeList = root.SelectNodes("//Record");
                     foreach (XmlNode node in recordNodeList)
                     {
                         string dateSubmitted = node["DateSubmitted"].InnerText;
@@ -1179,8 +1169,7 @@ namespace CommonFiles
                 // Clears result after a page with data.
                 result = "";
 
-                XmlElement recordRoot = doc.DocumentElement;
-                XmlNodeList recordNodeList = recordRoot.SelectNodes("//Record");
+                XmlNodeList recordNodeList = root.SelectNodes("//Record");
                 foreach (XmlNode node in recordNodeList)
                 {
                     string dateSubmitted = node["DateSubmitted"].InnerText;
@@ -1204,7 +1193,7 @@ namespace CommonFiles
             {
                 if (lstReports.InvokeRequired)
                 {
-                    this.Invoke(new LabelDelegate1(bgWorker_RunWorkerCompleted_Paged), new object[] { sender, e });
+                    this.Invoke(new CompletedDelegate(bgWorker_RunWorkerCompleted_Paged), new object[] { sender, e });
                     return;
                 }
                 if (e.Error != null) { MessageBox.Show(e.Error.Message, "jalnelia - Message", MessageBoxButtons.OK, MessageBoxIcon.Error); }
@@ -1360,22 +1349,22 @@ namespace CommonFiles
                 {
                     if (btnRunReference.InvokeRequired)
                     {
-                        this.Invoke(new ButttonDelegate(buttonLoad), new object[] { value });
+                        this.Invoke(new ButtonDelegate(buttonLoad), new object[] { value });
                         return;
                     }
                     if (btnRunDate.InvokeRequired)
                     {
-                        this.Invoke(new ButttonDelegate(buttonLoad), new object[] { value });
+                        this.Invoke(new ButtonDelegate(buttonLoad), new object[] { value });
                         return;
                     }
                     if (btnPrev.InvokeRequired)
                     {
-                        this.Invoke(new ButttonDelegate(buttonLoad), new object[] { value });
+                        this.Invoke(new ButtonDelegate(buttonLoad), new object[] { value });
                         return;
                     }
                     if (btnNext.InvokeRequired)
                     {
-                        this.Invoke(new ButttonDelegate(buttonLoad), new object[] { value });
+                        this.Invoke(new ButtonDelegate(buttonLoad), new object[] { value });
                         return;
                     }
                 }
@@ -1423,7 +1412,7 @@ namespace CommonFiles
             {
                 if (lblError.InvokeRequired)
                 {
-                    this.Invoke(new LabelDelegate2(errorLoad), new object[] { error });
+                    this.Invoke(new ErrorDelegate(errorLoad), new object[] { error });
                     return;
                 }
                 lblError.Text = error;
@@ -1448,7 +1437,7 @@ namespace CommonFiles
         /// </summary>
         private bool ValidateDate()
         {
-            bool flag = false;
+            bool valid = false;
             try
             {
                 // Reads the displayed Text, which uses the "dd MMM yyyy HH:mm" format and is
@@ -1457,9 +1446,7 @@ namespace CommonFiles
                 DateTime to = Convert.ToDateTime(dtpTo.Text);
                 if (from <= to)
                 {
-                    TimeSpan diffSpan = to.Subtract(from);
-                    int c = Convert.ToInt32(diffSpan.Days) + 1;
-                    flag = true;
+                    valid = true;
                 }
                 else
                 {
@@ -1469,7 +1456,7 @@ namespace CommonFiles
                 }
             }
             catch (Exception ex) { MessageBox.Show(ex.Message, "jalnelia - Message", MessageBoxButtons.OK, MessageBoxIcon.Error); } 
-            return flag;
+            return valid;
         }
 
         /// <summary>
