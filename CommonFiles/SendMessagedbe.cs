@@ -164,7 +164,7 @@ namespace CommonFiles
                 }));
 
                 int sent = 0;
-                decimal b = 0.0M, t = 0.0M;
+                decimal anyTime = 0.0M, offPeak = 0.0M;
                 
 
                 // Entries are separated by ';'. A trailing ';' yields an empty final entry. The
@@ -272,25 +272,25 @@ namespace CommonFiles
                         count = j + 1;
                        
                             string[] dests = destList.ToArray();
-                            string[] type1 = TypeList.ToArray();
+                            string[] types = TypeList.ToArray();
                             string[] sourceType = sourceTypeList.ToArray();
                             // scheduledTime is refreshed from the picker on every flush; openMessage
                             // sets the picker as well as this field.
                             scheduledTime = dtpScheduled.Value;
 
-                            ukMessage.Message m = new ukMessage.Message();
+                            ukMessage.Message message = new ukMessage.Message();
                             // Every service call on this form uses the system default proxy. Only
                             // this call sets the proxy credentials to the logged-on Windows
                             // user's.
-                            m.Proxy = System.Net.WebRequest.DefaultWebProxy;
-                            m.Proxy.Credentials = System.Net.CredentialCache.DefaultCredentials;
+                            message.Proxy = System.Net.WebRequest.DefaultWebProxy;
+                            message.Proxy.Credentials = System.Net.CredentialCache.DefaultCredentials;
 
                             // Basic Screen
                             if (pnlAdvanced.Visible == false)
                             {
                                     try
                                     {
-                                        m.Send(username, password, type1, sourceType, dests, messageText, DateTime.UtcNow, null, null, ref sent, ref b, ref t, ref resultText, ref code);
+                                        message.Send(username, password, types, sourceType, dests, messageText, DateTime.UtcNow, null, null, ref sent, ref anyTime, ref offPeak, ref resultText, ref code);
                                         // messagecount is overwritten after each Send with the
                                         // sent value passed back by ref. The completion dialog
                                         // therefore shows the value from the last batch.
@@ -313,7 +313,7 @@ namespace CommonFiles
                                     {
                                         try
                                         {
-                                            m.Send(username, password, type1, sourceType, dests, messageText1, scheduledTime, referenceText, null, ref sent, ref b, ref t, ref resultText, ref code);
+                                            message.Send(username, password, types, sourceType, dests, messageText1, scheduledTime, referenceText, null, ref sent, ref anyTime, ref offPeak, ref resultText, ref code);
                                             messagecount = sent;
                                         }
                                         catch (Exception ex)
@@ -327,7 +327,7 @@ namespace CommonFiles
                                     {
                                         try
                                         {
-                                            m.Send(username, password, type1, sourceType, dests, messageText1, scheduledTime, null, null, ref sent, ref b, ref t, ref resultText, ref code);
+                                            message.Send(username, password, types, sourceType, dests, messageText1, scheduledTime, null, null, ref sent, ref anyTime, ref offPeak, ref resultText, ref code);
                                             messagecount = sent;
                                         }
                                         catch (Exception ex)
@@ -943,7 +943,6 @@ namespace CommonFiles
                 // Cannot iterate through the application collection because 
                 // it is resized when a new window is opened so we have to slowly
                 // save the windows collection.
-                FormCollection collection = Application.OpenForms;
                 // counter exists only to give each form a unique dictionary key.
                 int counter = 1;
                 foreach (Form frm in Application.OpenForms)
@@ -1033,12 +1032,12 @@ namespace CommonFiles
         {
             try
             {
-                ukAccount.Account balance = new ukAccount.Account();
-                balance.Proxy = System.Net.WebRequest.DefaultWebProxy;
-                balance.Proxy.Credentials = System.Net.WebRequest.DefaultWebProxy.Credentials;
+                ukAccount.Account account = new ukAccount.Account();
+                account.Proxy = System.Net.WebRequest.DefaultWebProxy;
+                account.Proxy.Credentials = System.Net.WebRequest.DefaultWebProxy.Credentials;
                 try
                 {
-                    balance.GetBalance(username, password, ref anyTimeBalance, ref offPeakBalance, ref resultText, ref code);
+                    account.GetBalance(username, password, ref anyTimeBalance, ref offPeakBalance, ref resultText, ref code);
                 }
                 catch (Exception ex)
                 {
@@ -1243,18 +1242,18 @@ namespace CommonFiles
                                             xmlReader.Read();
                                             // The text fills both boxes, so it shows whichever
                                             // panel is visible.
-                                            txtMessage.Text = xmlReader.Value.ToString();
-                                            txtMessage1.Text = xmlReader.Value.ToString();
+                                            txtMessage.Text = xmlReader.Value;
+                                            txtMessage1.Text = xmlReader.Value;
                                             break;
 
                                         case "Address":
                                             xmlReader.Read();
-                                            txtDest.Text = xmlReader.Value.ToString();
+                                            txtDest.Text = xmlReader.Value;
                                             break;
 
                                         case "DateToSend":
                                             xmlReader.Read();
-                                            string newDate = xmlReader.Value.ToString();
+                                            string newDate = xmlReader.Value;
                                             // Convert.ToDateTime uses the current culture. The
                                             // picker is set too, because a send reads it.
                                             dtpScheduled.Value = scheduledTime = Convert.ToDateTime(newDate);
@@ -1376,20 +1375,14 @@ namespace CommonFiles
                 {
                     length = txtMessage.Text.Length;
                 }
-             
-                int msgLength = length;
 
-                if (msgLength < 160)
+                if (length < 160)
                 {
-                    int t1 = (160 - length);
-                    string t = t1.ToString();
-                    return t;
+                    return (160 - length).ToString();
                 }
-                else if (msgLength <= 306)
+                else if (length <= 306)
                 {
-                    int t1 = (306 - length);
-                    string t = t1.ToString();
-                    return t;
+                    return (306 - length).ToString();
                 }
                 else
                 {
@@ -1421,25 +1414,22 @@ namespace CommonFiles
             string message = string.Empty;
             try
             {
-                int length,msgLength;
+                int length;
                 if (pnlAdvanced.Visible)
                 {
                     length = txtMessage1.Text.Length;
-                    msgLength = length;
                 }
 
                 else
                 {
                     length = txtMessage.Text.Length;
-                    msgLength = length;
                 }
 
-                
-                if (msgLength < 160)
+                if (length < 160)
                 {
                     return "1";
                 }
-                else if (msgLength <= 306)
+                else if (length <= 306)
                 {
                     return "2";
                 }
@@ -1595,11 +1585,11 @@ namespace CommonFiles
                 // The combo is cleared before the reload because bgWorker_DoWork_Fixed only
                 // appends.
                 cboFixed.Items.Clear();
-                BackgroundWorker bgWorker_2 = new BackgroundWorker();
-                bgWorker_2.DoWork += new DoWorkEventHandler(bgWorker_DoWork_Fixed);
-                bgWorker_2.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorker_RunWorkerCompleted_Fixed);
+                BackgroundWorker reloadWorker = new BackgroundWorker();
+                reloadWorker.DoWork += new DoWorkEventHandler(bgWorker_DoWork_Fixed);
+                reloadWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorker_RunWorkerCompleted_Fixed);
                 // The reload starts once the add has finished, so it lists the new message.
-                bgWorker.RunWorkerCompleted += delegate { bgWorker_2.RunWorkerAsync(); };
+                bgWorker.RunWorkerCompleted += delegate { reloadWorker.RunWorkerAsync(); };
 
             }
             catch (Exception ex)
