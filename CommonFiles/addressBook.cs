@@ -115,7 +115,7 @@ namespace CommonFiles
                 // This matches MessageType.SMS, because rbtnSMS is checked in the designer.
                 // Without this line, pressing Add before touching any radio button would use
                 // MessageType.None.
-                msgType = 2;
+                msgType = (int)MessageType.SMS;
                 BackgroundWorker bgWorker = new BackgroundWorker();
                 bgWorker.DoWork += new DoWorkEventHandler(bgWorker_DoWork_Address);
                 bgWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorker_RunWorkerCompleted_Address);
@@ -139,17 +139,17 @@ namespace CommonFiles
                 if (sendMessage.isIndv == 1)
                 {
 
-                    CommonFiles.ukContact.Contact c = new CommonFiles.ukContact.Contact();
+                    CommonFiles.ukContact.Contact contact = new CommonFiles.ukContact.Contact();
 
                     try
                     {
-                        c.Proxy = WebRequest.DefaultWebProxy;
-                        c.Proxy.Credentials = WebRequest.DefaultWebProxy.Credentials;
+                        contact.Proxy = WebRequest.DefaultWebProxy;
+                        contact.Proxy.Credentials = WebRequest.DefaultWebProxy.Credentials;
                         ApplicationLogger.Log(this.Name, MethodBase.GetCurrentMethod().Name, "Invoking List web method for jalnelia  individual contacts.", username, false, true);
                         // The service fills contactList, resultText and code through ref
                         // parameters and returns the records as XML. The 100-slot array is only
                         // the starting value passed in.
-                        xml = c.List(username, password, ref contactList, ref resultText, ref code);
+                        xml = contact.List(username, password, ref contactList, ref resultText, ref code);
                         ApplicationLogger.Log(this.Name, MethodBase.GetCurrentMethod().Name, " Web method returned  Result : " + resultText + "Code : " + code, username, false, false);
                     }
                     catch
@@ -157,14 +157,14 @@ namespace CommonFiles
                         System.Windows.Forms.MessageBox.Show("Error contacting server.", "jalnelia - Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
 
-                    XmlDocument xd = new XmlDocument();
+                    XmlDocument doc = new XmlDocument();
 
                     // If the web call above threw, xml still holds its previous value, which is
                     // empty on the first load. LoadXml then throws, and the outer catch logs the
                     // exception.
-                    xd.LoadXml(xml);
-                    XmlElement xN = xd.DocumentElement;
-                    XmlNodeList nodeList = xN.SelectNodes("//Record");
+                    doc.LoadXml(xml);
+                    XmlElement root = doc.DocumentElement;
+                    XmlNodeList nodeList = root.SelectNodes("//Record");
 
                     foreach (XmlNode node in nodeList)
                     {
@@ -176,11 +176,6 @@ namespace CommonFiles
                         string phoneNumber = node["PhoneNumber"].InnerText;
                         string email = node["EmailAddress"].InnerText;
 
-                        System.Windows.Forms.ListViewItem l1 = new System.Windows.Forms.ListViewItem(fName);
-                        l1.SubItems.Add(lName);
-                        l1.SubItems.Add(phoneNumber);
-                        l1.SubItems.Add(email);
-
                         // Rows go to the list only through addRow, which marshals them onto the UI
                         // thread.
                         addRow(fName, lName, phoneNumber, email);
@@ -188,13 +183,13 @@ namespace CommonFiles
                 }
                 else if (sendMessage.isIndv == 0)
                 {
-                    CommonFiles.ukGroup.Group g = new CommonFiles.ukGroup.Group();
+                    CommonFiles.ukGroup.Group group = new CommonFiles.ukGroup.Group();
                     try
                     {
-                        g.Proxy = WebRequest.DefaultWebProxy;
-                        g.Proxy.Credentials = WebRequest.DefaultWebProxy.Credentials;
+                        group.Proxy = WebRequest.DefaultWebProxy;
+                        group.Proxy.Credentials = WebRequest.DefaultWebProxy.Credentials;
                         ApplicationLogger.Log(this.Name, MethodBase.GetCurrentMethod().Name, "Invoking List web method for  jalnelia group", username, false, true);
-                        xml = g.List(username, password, ref groupList, ref resultText, ref code);
+                        xml = group.List(username, password, ref groupList, ref resultText, ref code);
                         ApplicationLogger.Log(this.Name, MethodBase.GetCurrentMethod().Name, " Web method returned  Result : " + resultText + "Code : " + code, username, false, false);
                     }
                     catch
@@ -202,13 +197,13 @@ namespace CommonFiles
                         System.Windows.Forms.MessageBox.Show("Error contacting server.", "jalnelia - Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
 
-                    XmlDocument xd = new XmlDocument();
+                    XmlDocument doc = new XmlDocument();
 
                     // As with contacts, an empty xml after a failed call makes LoadXml throw, and
                     // the outer catch logs it.
-                    xd.LoadXml(xml);
-                    XmlElement xN = xd.DocumentElement;
-                    XmlNodeList nodeList = xN.SelectNodes("//Group");
+                    doc.LoadXml(xml);
+                    XmlElement root = doc.DocumentElement;
+                    XmlNodeList nodeList = root.SelectNodes("//Group");
 
                     foreach (XmlNode node in nodeList)
                     {
@@ -265,11 +260,11 @@ namespace CommonFiles
                         return;
                     }
 
-                    System.Windows.Forms.ListViewItem l1 = new System.Windows.Forms.ListViewItem(clmFirstName);
-                    l1.SubItems.Add(clmLastName);
-                    l1.SubItems.Add(clmPhoneNumber);
-                    l1.SubItems.Add(clmEmail);
-                    lstContacts.Items.Add(l1);
+                    System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem(clmFirstName);
+                    item.SubItems.Add(clmLastName);
+                    item.SubItems.Add(clmPhoneNumber);
+                    item.SubItems.Add(clmEmail);
+                    lstContacts.Items.Add(item);
                     // The designer starts the list in List view, which shows only the first
                     // column. Switching to Details here makes the last name, phone and email
                     // columns appear once the first row arrives.
@@ -283,11 +278,11 @@ namespace CommonFiles
                         return;
                     }
                     
-                    System.Windows.Forms.ListViewItem l1 = new System.Windows.Forms.ListViewItem(clmFirstName);
-                    l1.SubItems.Add(clmLastName);
-                    l1.SubItems.Add(clmPhoneNumber);
-                    l1.SubItems.Add(clmEmail);
-                    lstGroups.Items.Add(l1);
+                    System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem(clmFirstName);
+                    item.SubItems.Add(clmLastName);
+                    item.SubItems.Add(clmPhoneNumber);
+                    item.SubItems.Add(clmEmail);
+                    lstGroups.Items.Add(item);
                     // The group list changes from List view to Details in the same way when its
                     // first row is added.
                     lstGroups.View = View.Details;
@@ -470,7 +465,7 @@ namespace CommonFiles
 
                 if (rbtnSMS.Checked)
                 {
-                    sendMessage.sendType = 2;
+                    sendMessage.sendType = (int)MessageType.SMS;
                     if (sendMessage.isIndv == 1)
                     {
                         for (int i = 0; i < lstContacts.SelectedItems.Count; i++)
@@ -487,7 +482,7 @@ namespace CommonFiles
                             strTemp = lstGroups.SelectedItems[i].Text;
                             // Each selected group is also recorded in sendMessage.groupMessage
                             // with the mode code 2 for text.
-                            sendMessage.groupMessage.Add(strTemp, 2);
+                            sendMessage.groupMessage.Add(strTemp, (int)MessageType.SMS);
                             dest = dest + strTemp + ";";
                         }
                     }
@@ -515,11 +510,11 @@ namespace CommonFiles
                     }
                     // The static sendtype is set as well as sendMessage.sendType. In the Both
                     // branch only sendMessage.sendType is set.
-                    sendtype = 2;
+                    sendtype = (int)MessageType.SMS;
                 }
                 else if (rbtnEmail.Checked)
                 {
-                    sendMessage.sendType = 1;
+                    sendMessage.sendType = (int)MessageType.Email;
                     if (sendMessage.isIndv == 1)
                     {
                         for (int i = 0; i < lstContacts.SelectedItems.Count; i++)
@@ -535,7 +530,7 @@ namespace CommonFiles
                         {
                             strTemp = lstGroups.SelectedItems[i].Text;
                             // The mode code 1 marks these groups as e-mail.
-                            sendMessage.groupMessage.Add(strTemp, 1);
+                            sendMessage.groupMessage.Add(strTemp, (int)MessageType.Email);
                             dest = dest + strTemp + ";";
                         }
                     }
@@ -554,11 +549,11 @@ namespace CommonFiles
                     {
                         System.Windows.Forms.MessageBox.Show("Please enter any email", "jalnelia - Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     }
-                    sendtype = 1;
+                    sendtype = (int)MessageType.Email;
                 }
                 else if (rbtnBoth.Checked)
                 {
-                    sendMessage.sendType = 3;
+                    sendMessage.sendType = (int)MessageType.Both;
                     if (sendMessage.isIndv == 1)
                     {
                         for (int i = 0; i < lstContacts.SelectedItems.Count; i++)
@@ -576,7 +571,7 @@ namespace CommonFiles
                         {
                             strTemp = lstGroups.SelectedItems[i].Text;
                             // The mode code 3 marks these groups for both text and e-mail.
-                            sendMessage.groupMessage.Add(strTemp, 3);
+                            sendMessage.groupMessage.Add(strTemp, (int)MessageType.Both);
                             dest = dest + strTemp + ";";
                         }
                     }
@@ -641,7 +636,7 @@ namespace CommonFiles
                 // Each handler records a mode only when its own button becomes checked, because
                 // the button being unchecked also raises CheckedChanged.
                 if (rbtnSMS.Checked)
-                    this.msgType = (Int16)MessageType.SMS;
+                    this.msgType = (int)MessageType.SMS;
             }
             catch (Exception ex)
             {
@@ -654,7 +649,7 @@ namespace CommonFiles
             try
             {
                 if (rbtnEmail.Checked)
-                    this.msgType = (Int16)MessageType.Email;
+                    this.msgType = (int)MessageType.Email;
             }
             catch (Exception ex)
             {
@@ -667,7 +662,7 @@ namespace CommonFiles
             try
             {
                 if (rbtnBoth.Checked)
-                    this.msgType = (Int16)MessageType.Both;
+                    this.msgType = (int)MessageType.Both;
             }
             catch (Exception ex)
             {
