@@ -226,17 +226,17 @@ namespace CommonFiles
             // These locals hide the fields of the same names. The ref array and error strings are
             // required by the service signature, and only the returned XML is used.
             string[][]          contactList     = new string[100][];
-            string              errorInfo       = string.Empty;
-            string              errInfo         = string.Empty;
+            string              resultText      = string.Empty;
+            string              code            = string.Empty;
             string              xml             = string.Empty;
             try
             {
-                Contact tWSS                    = new Contact();
+                Contact contact                 = new Contact();
                 // The service call goes through the system default proxy with that proxy's
                 // credentials, so it works behind an authenticating proxy.
-                tWSS.Proxy                      = System.Net.WebRequest.DefaultWebProxy;
-                tWSS.Proxy.Credentials          = System.Net.WebRequest.DefaultWebProxy.Credentials;
-                xml                             = tWSS.List(username, password,ref contactList,ref errorInfo, ref errInfo);
+                contact.Proxy                   = System.Net.WebRequest.DefaultWebProxy;
+                contact.Proxy.Credentials       = System.Net.WebRequest.DefaultWebProxy.Credentials;
+                xml                             = contact.List(username, password,ref contactList,ref resultText, ref code);
                 // An empty reply leaves the list as it is. Only a non-empty reply clears and
                 // refills it, and only while the service book is still the chosen source.
                 if (xml != string.Empty && addrBookType == (int)AddressBook.Addressbook2sms) load2smsContacts(xml,lstContacts);
@@ -256,9 +256,9 @@ namespace CommonFiles
         {
             try
             {
-                System.Xml.XmlDocument  doc1                = new System.Xml.XmlDocument();
-                doc1.LoadXml(xml);
-                System.Xml.XmlElement   root                = doc1.DocumentElement;
+                System.Xml.XmlDocument  doc                 = new System.Xml.XmlDocument();
+                doc.LoadXml(xml);
+                System.Xml.XmlElement   root                = doc.DocumentElement;
                 // "//Record" matches at any depth, so records nested under any wrapper element are
                 // all picked up.
                 System.Xml.XmlNodeList  recordslist         = root.SelectNodes("//Record");
@@ -286,21 +286,21 @@ namespace CommonFiles
             // Same pattern as get2smsContacts. The locals hide the fields, and only the XML return
             // value is used.
             string[][]                  groupList           = new string[100][];
-            string                      errInfo             = string.Empty;
-            string                      errorInfo           = string.Empty;
+            string                      code                = string.Empty;
+            string                      resultText          = string.Empty;
             string                      xml                 = string.Empty;
             try
             {
-                ukGroup.Group           tWSS                = new ukGroup.Group();
-                tWSS.Proxy                      = System.Net.WebRequest.DefaultWebProxy;
-                tWSS.Proxy.Credentials          = System.Net.WebRequest.DefaultWebProxy.Credentials;
-                xml                             = tWSS.List(username, password, ref groupList, ref errorInfo, ref errInfo);
+                ukGroup.Group           group               = new ukGroup.Group();
+                group.Proxy                     = System.Net.WebRequest.DefaultWebProxy;
+                group.Proxy.Credentials         = System.Net.WebRequest.DefaultWebProxy.Credentials;
+                xml                             = group.List(username, password, ref groupList, ref resultText, ref code);
                 if (xml != string.Empty && addrBookType == (int)AddressBook.Addressbook2sms) load2smsGroups(xml, lstGroups);
                 xml                             = string.Empty;
             }
-            catch (Exception contactsException)
+            catch (Exception groupsException)
             {
-                ApplicationLogger.ErrorLog(this.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, contactsException, username, false);
+                ApplicationLogger.ErrorLog(this.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, groupsException, username, false);
             }
         }
 
@@ -312,15 +312,15 @@ namespace CommonFiles
         {
             try
             {
-                System.Xml.XmlDocument  doc1                = new System.Xml.XmlDocument();
-                doc1.LoadXml(xml);
-                System.Xml.XmlElement   root                = doc1.DocumentElement;
+                System.Xml.XmlDocument  doc                 = new System.Xml.XmlDocument();
+                doc.LoadXml(xml);
+                System.Xml.XmlElement   root                = doc.DocumentElement;
                 System.Xml.XmlNodeList  recordslist         = root.SelectNodes("//Group");
                 this.Invoke(new System.Windows.Forms.MethodInvoker(lstview.Items.Clear));
                 foreach (System.Xml.XmlNode node in recordslist)
                 {
-                    string              Group               = node["GroupName"].InnerText;
-                    addListviewRow(lstview, Group, "", "", "");
+                    string              groupName           = node["GroupName"].InnerText;
+                    addListviewRow(lstview, groupName, "", "", "");
                 }
             }
             catch (Exception loadXMLException)
@@ -617,7 +617,7 @@ namespace CommonFiles
             {
                 for (int i = 0, j = lstContacts.SelectedItems.Count; i < j; i++)
                 {
-                    string listValue = lstContacts.SelectedItems[i].Text;
+                    string firstName = lstContacts.SelectedItems[i].Text;
                     string lastName = lstContacts.SelectedItems[i].SubItems[1].Text;
                     string phone = lstContacts.SelectedItems[i].SubItems[2].Text;
                     // Index 3 requires the row to have an e-mail cell. Rows built with only three
@@ -657,7 +657,7 @@ namespace CommonFiles
                     //
                     if (phoneNumber != string.Empty)
                     {
-                        listString = listString != string.Empty ? listString + delimiter + listValue + " " + lastName + "(" + phoneNumber + ")" : listValue + " " + lastName + "(" + phoneNumber + ")";
+                        listString = listString != string.Empty ? listString + delimiter + firstName + " " + lastName + "(" + phoneNumber + ")" : firstName + " " + lastName + "(" + phoneNumber + ")";
                     }
                     // Reset for each row, so a contact with no address cannot inherit the previous
                     // contact's value.
@@ -683,23 +683,23 @@ namespace CommonFiles
                 // The ";" added here joins the old text to the new values. When txtDest was empty,
                 // it becomes a leading ";" that is removed below.
                 string sendValue = sendMessage.txtDest.Text + ";";
-                string array;
+                string entry;
                 if (rdSMS.Checked)
                 {
                     if (sendMessage.isIndv == 1)
                     {
                         for (int j = 0; j < lstContacts.SelectedItems.Count; j++)
                         {
-                            array = lstContacts.SelectedItems[j].SubItems[2].Text;
-                            sendValue = sendValue + array + ";";
+                            entry = lstContacts.SelectedItems[j].SubItems[2].Text;
+                            sendValue = sendValue + entry + ";";
                         }
                     }
                     else
                     {
                         for (int j = 0; j < lstGroups.SelectedItems.Count; j++)
                         {
-                            array = lstGroups.SelectedItems[j].Text;
-                            sendValue = sendValue + array + ";";
+                            entry = lstGroups.SelectedItems[j].Text;
+                            sendValue = sendValue + entry + ";";
                         }
                     }
 
@@ -722,16 +722,16 @@ namespace CommonFiles
                     {
                         for (int j = 0; j < lstContacts.SelectedItems.Count; j++)
                         {
-                            array = lstContacts.SelectedItems[j].SubItems[3].Text;
-                            sendValue = sendValue + array + ";";
+                            entry = lstContacts.SelectedItems[j].SubItems[3].Text;
+                            sendValue = sendValue + entry + ";";
                         }
                     }
                     else
                     {
                         for (int j = 0; j < lstGroups.SelectedItems.Count; j++)
                         {
-                            array = lstGroups.SelectedItems[j].Text;
-                            sendValue = sendValue + array + ";";
+                            entry = lstGroups.SelectedItems[j].Text;
+                            sendValue = sendValue + entry + ";";
                         }
                     }
 
@@ -754,16 +754,16 @@ namespace CommonFiles
                         {
                             // With Both, each contact contributes phone and e-mail as two separate
                             // entries, even when one of them is empty.
-                            array = lstContacts.SelectedItems[j].SubItems[2].Text + ";" + lstContacts.SelectedItems[j].SubItems[3].Text;
-                            sendValue = sendValue + array + ";";
+                            entry = lstContacts.SelectedItems[j].SubItems[2].Text + ";" + lstContacts.SelectedItems[j].SubItems[3].Text;
+                            sendValue = sendValue + entry + ";";
                         }
                     }
                     else
                     {
                         for (int j = 0; j < lstGroups.SelectedItems.Count; j++)
                         {
-                            array = lstGroups.SelectedItems[j].Text;
-                            sendValue = sendValue + array + ";";
+                            entry = lstGroups.SelectedItems[j].Text;
+                            sendValue = sendValue + entry + ";";
                         }
                     }
 
@@ -1032,14 +1032,14 @@ namespace CommonFiles
                 // The service takes an array of group names, so a one-element array is used for a
                 // single group.
                 string[] groupNames = new string[1];
-                string errInfo = string.Empty;
-                string errorInfo = string.Empty;
+                string resultText = string.Empty;
+                string code = string.Empty;
                 string result = string.Empty;
                 groupNames[0] = groupName;
-                ukGroup.Group tWSS = new ukGroup.Group();
-                tWSS.Proxy = System.Net.WebRequest.DefaultWebProxy;
-                tWSS.Proxy.Credentials = System.Net.WebRequest.DefaultWebProxy.Credentials;
-                result = tWSS.ListContact(username, password, groupNames, ref contactList, ref errInfo, ref errorInfo);
+                ukGroup.Group group = new ukGroup.Group();
+                group.Proxy = System.Net.WebRequest.DefaultWebProxy;
+                group.Proxy.Credentials = System.Net.WebRequest.DefaultWebProxy.Credentials;
+                result = group.ListContact(username, password, groupNames, ref contactList, ref resultText, ref code);
                 listValue = getContactsFromXML(result, msgType);
             }   
             catch (Exception Ex)
@@ -1061,9 +1061,9 @@ namespace CommonFiles
             string phoneNumber = string.Empty;
             try
             {
-                System.Xml.XmlDocument doc1 = new System.Xml.XmlDocument();
-                doc1.LoadXml(xml);
-                System.Xml.XmlElement root = doc1.DocumentElement;
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.LoadXml(xml);
+                System.Xml.XmlElement root = doc.DocumentElement;
                 System.Xml.XmlNodeList recordslist = root.SelectNodes("//Record");
 
                 foreach (System.Xml.XmlNode node in recordslist)
@@ -1311,14 +1311,14 @@ namespace CommonFiles
                 //
                 // Get MAPI Folder..
                 //
-                Microsoft.Office.Interop.Outlook.MAPIFolder olderContacts;
+                Microsoft.Office.Interop.Outlook.MAPIFolder folderContacts;
                 // A failure to open the folder is logged and then handled by the null check below.
                 // OutlookItems is a field, so after such a failure it may still hold items from an
                 // earlier load.
                 try
                 {
-                    olderContacts = oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderSuggestedContacts);
-                    OutlookItems = olderContacts.Items;
+                    folderContacts = oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderSuggestedContacts);
+                    OutlookItems = folderContacts.Items;
                     if (OutlookItems == null)
                     {
                         lstContacts.Items.Clear();
@@ -1377,8 +1377,8 @@ namespace CommonFiles
                 //
                 // Get MAPI Folder..
                 //
-                Microsoft.Office.Interop.Outlook.MAPIFolder olderContacts = oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
-                OutlookItems = olderContacts.Items;
+                Microsoft.Office.Interop.Outlook.MAPIFolder folderContacts = oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
+                OutlookItems = folderContacts.Items;
                 string firstName = string.Empty;
                 string lastName = string.Empty;
                 string phoneNumber = string.Empty;
@@ -1441,8 +1441,8 @@ namespace CommonFiles
                 //
                 // Get MAPI Folder..
                 //
-                Microsoft.Office.Interop.Outlook.MAPIFolder olderContacts = oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
-                foreach (Microsoft.Office.Interop.Outlook.DistListItem oDL in olderContacts.Items.OfType<Microsoft.Office.Interop.Outlook.DistListItem>())
+                Microsoft.Office.Interop.Outlook.MAPIFolder folderContacts = oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
+                foreach (Microsoft.Office.Interop.Outlook.DistListItem oDL in folderContacts.Items.OfType<Microsoft.Office.Interop.Outlook.DistListItem>())
                 {
                     addListviewRow(lstGroups, oDL.DLName, string.Empty, string.Empty, string.Empty);
                 }
@@ -1469,20 +1469,20 @@ namespace CommonFiles
                 //
                 // Get MAPI Folder..
                 //
-                Microsoft.Office.Interop.Outlook.MAPIFolder olderContacts = oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
-                foreach (Microsoft.Office.Interop.Outlook.DistListItem oDL in olderContacts.Items.OfType<Microsoft.Office.Interop.Outlook.DistListItem>())
+                Microsoft.Office.Interop.Outlook.MAPIFolder folderContacts = oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
+                foreach (Microsoft.Office.Interop.Outlook.DistListItem oDL in folderContacts.Items.OfType<Microsoft.Office.Interop.Outlook.DistListItem>())
                 {
                     if (oDL.DLName.ToLower() == groupName.ToLower())
                     {
                         // DistListItem members are numbered from 1 to MemberCount.
                         for (int j = 1; j <= oDL.MemberCount; j++)
                         {
-                            Microsoft.Office.Interop.Outlook.Recipient ooRecipient = oDL.GetMember(j);
-                            phoneNumber = getLocalContactDetailsByEmail(ooRecipient.Address, msgType);
+                            Microsoft.Office.Interop.Outlook.Recipient recipient = oDL.GetMember(j);
+                            phoneNumber = getLocalContactDetailsByEmail(recipient.Address, msgType);
                             //
                             // If result is null, get it from GAL...
                             //
-                            if (phoneNumber == string.Empty) phoneNumber = getGALContactDetailsByEmail(ooRecipient.Address, msgType);
+                            if (phoneNumber == string.Empty) phoneNumber = getGALContactDetailsByEmail(recipient.Address, msgType);
                             if (phoneNumber != string.Empty) result = result != string.Empty ? result + delimiter + phoneNumber : phoneNumber;
                         }
                         return result;
@@ -1517,7 +1517,7 @@ namespace CommonFiles
                 //
                 // Get MAPI Folder..
                 //
-                Microsoft.Office.Interop.Outlook.AddressList olderContacts = oApp.Session.GetGlobalAddressList();
+                Microsoft.Office.Interop.Outlook.AddressList globalAddressList = oApp.Session.GetGlobalAddressList();
                 ns = app.GetNamespace("MAPI");
                 // Missing profile and password, no dialog, new session. This logs on with the
                 // default profile, without prompting the user.
@@ -1552,7 +1552,7 @@ namespace CommonFiles
                 //
                 // Get MAPI Folder..
                 //
-                Microsoft.Office.Interop.Outlook.AddressList olderContacts = oApp.Session.GetGlobalAddressList();
+                Microsoft.Office.Interop.Outlook.AddressList globalAddressList = oApp.Session.GetGlobalAddressList();
                 ns = app.GetNamespace("MAPI");
                 ns.Logon(System.Reflection.Missing.Value, System.Reflection.Missing.Value, false, true);
                 foreach (Microsoft.Office.Interop.Outlook.AddressEntry currentEntry in ns.GetGlobalAddressList().AddressEntries)
@@ -1758,8 +1758,8 @@ namespace CommonFiles
                 //
                 // Get MAPI Folder..
                 //
-                Microsoft.Office.Interop.Outlook.MAPIFolder olderContacts  = oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
-                OutlookItems                                              = olderContacts.Items;
+                Microsoft.Office.Interop.Outlook.MAPIFolder folderContacts = oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
+                OutlookItems                                              = folderContacts.Items;
                 string phoneNumber      = string.Empty;
                 string EmailID          = string.Empty;
                 for (int i = 0; i < OutlookItems.Count; i++)
