@@ -184,12 +184,8 @@ namespace CommonFiles
                 // An empty type means no name was given; the current combo text is used instead.
                 if (_type == string.Empty)
                     _type = cboLocation.SelectedText.ToString();
-                string app = _type;
                 string constring, sql, groupsql;
-                constring = string.Empty;
-                sql = string.Empty;
-                groupsql = string.Empty;
-                getAppDetails(app, out constring, out sql, out groupsql);
+                getAppDetails(_type, out constring, out sql, out groupsql);
                 // Stored statically because addNameText later runs the group query again, against
                 // the same connection, for the groups the user selects.
                 groupquery = groupsql;
@@ -213,18 +209,17 @@ namespace CommonFiles
 		{
 			try
 			{
-                string _groupsql = groupsql;
                 ADODB.Command cmd = new ADODB.Command();
                 cmd.let_ActiveConnection(connectionstring);
                 // With no group query, the contact query runs as written. With one, it becomes the
                 // format string: {0} is replaced by the group query text.
-                if (_groupsql == string.Empty)
+                if (groupsql == string.Empty)
                 {
                     cmd.CommandText = sqlQuery;
                 }
                 else
                 {
-                    cmd.CommandText = String.Format(sqlQuery, _groupsql);
+                    cmd.CommandText = String.Format(sqlQuery, groupsql);
                 }
                 // The page size is raised only when the provider exposes a "Page size" property;
                 // other providers run with their default.
@@ -235,7 +230,6 @@ namespace CommonFiles
                 }
                 object recordsAffected = System.Type.Missing;
                 ADODB.Recordset reader = cmd.Execute(out recordsAffected, ref recordsAffected, 0);
-                IList LstCkMobileNumber = new ArrayList();
                 while (!reader.EOF)
                 {
                     // Contact queries must return at least four columns (first name, last name,
@@ -254,7 +248,6 @@ namespace CommonFiles
                     reader.MoveNext();
                 }
                 reader.Close();
-                _groupsql = string.Empty;
             }
 			catch (Exception ex)
 			{
@@ -374,11 +367,11 @@ namespace CommonFiles
 
                         foreach (XmlNode detailsnode in nodes)
                         {
-                            string childNodeElement1 = detailsnode["FirstName"].InnerText;
-                            string childNodeElement2 = detailsnode["LastName"].InnerText;
-                            string childNodeElement3 = detailsnode["PhoneNumber"].InnerText;
-                            string childNodeElement4 = detailsnode["EmailAddress"].InnerText;
-                            addRow(childNodeElement1, childNodeElement2, childNodeElement3, childNodeElement4);
+                            string firstName = detailsnode["FirstName"].InnerText;
+                            string lastName = detailsnode["LastName"].InnerText;
+                            string phoneNumber = detailsnode["PhoneNumber"].InnerText;
+                            string email = detailsnode["EmailAddress"].InnerText;
+                            addRow(firstName, lastName, phoneNumber, email);
                         }
                         break;
 
@@ -405,8 +398,8 @@ namespace CommonFiles
 
                         foreach (XmlNode detailsnode2 in nodes2)
                         {
-                            string childNodeElement6 = detailsnode2["GroupName"].InnerText;
-                            addRow(childNodeElement6, null, null, null);
+                            string groupName = detailsnode2["GroupName"].InnerText;
+                            addRow(groupName, null, null, null);
                         }
                         break;
 
@@ -963,7 +956,6 @@ namespace CommonFiles
                     {
                         try
                         {
-                            string _groupsql = groupquery;
                             ADODB.Command cmd = new ADODB.Command();
                             cmd.let_ActiveConnection(ConnetionString);
                             ListViewItem aLstItem2 = new ListViewItem();
@@ -981,7 +973,7 @@ namespace CommonFiles
                                     // The stored group query becomes the format string with itself
                                     // as the argument, so any braces in it must be valid format
                                     // markup.
-                                    cmd.CommandText = String.Format(groupquery + " in(" + str + ")", _groupsql);
+                                    cmd.CommandText = String.Format(groupquery + " in(" + str + ")", groupquery);
                                 }
                                 else
                                 {
@@ -989,7 +981,7 @@ namespace CommonFiles
                                     // one group uses "= 'A'" and later ones "in('A','B')". Only
                                     // the command built on the last pass runs.
                                     str = "'" + aLstItem2.Text.Replace("'", "''") + "'";
-                                    cmd.CommandText = String.Format(groupquery + " =" + str, _groupsql);
+                                    cmd.CommandText = String.Format(groupquery + " =" + str, groupquery);
                                 }
                                 IsMultipleGroupSelect = true;
                                 
@@ -1025,7 +1017,6 @@ namespace CommonFiles
                             }
                             object recordsAffected = System.Type.Missing;
                             ADODB.Recordset reader = cmd.Execute(out recordsAffected, ref recordsAffected, 0);
-                            IList LstCkMobileNumber = new ArrayList();
                             while (!reader.EOF)
                             {
                                 // accounts keeps the label of the last selected group, so every
@@ -1066,7 +1057,6 @@ namespace CommonFiles
                                 reader.MoveNext();
                             }
                             reader.Close();
-                            _groupsql = string.Empty;
                         }
                         catch (Exception ex)
                         {
