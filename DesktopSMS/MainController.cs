@@ -55,8 +55,7 @@ namespace DesktopSMS
 
         public override string getPassword()
         {
-            string dec =  CommonFiles.encryption.DecryptString(Properties.Settings.Default["password"].ToString(), "ENCRYPTION_KEY_PLACEHOLDER");
-            return dec;
+            return CommonFiles.encryption.DecryptString(Properties.Settings.Default["password"].ToString(), "ENCRYPTION_KEY_PLACEHOLDER");
         }
 
         public override string getRemember()

@@ -40,8 +40,6 @@ namespace DesktopSMS
                     // through to the login window.
                     if (Properties.Settings.Default.rememberme.ToString() == "True")
                     {
-                        string platform = CommonFiles.Properties.Settings.Default.platform;
-
                         dynamic acc = new CommonFiles.ukAccount.Account();
                         string code = "";
                         string res = "";
@@ -122,26 +120,26 @@ namespace DesktopSMS
                                                         // start tag, as plain text directly inside the element;
                                                         // a Reference may instead wrap DateToSend.
                                                         xreader.Read();
-                                                        message = xreader.Value.ToString();
+                                                        message = xreader.Value;
                                                         break;
 
                                                     case ("Address"):
                                                         xreader.Read();
-                                                        numbers = xreader.Value.ToString();
+                                                        numbers = xreader.Value;
                                                         break;
 
                                                     case ("Reference"):
                                                         xreader.Read();
                                                         if (xreader.Name == "DateToSend")
                                                             goto case ("DateToSend");
-                                                        reference = xreader.Value.ToString();
+                                                        reference = xreader.Value;
                                                         break;
 
                                                     case ("DateToSend"):
                                                         xreader.Read();
                                                         // The date text is parsed with the current culture.
                                                         // Text that cannot be parsed throws out of Main.
-                                                        dateToSend = Convert.ToDateTime(xreader.Value.ToString());
+                                                        dateToSend = Convert.ToDateTime(xreader.Value);
                                                         break;
                                                 }
                                             }

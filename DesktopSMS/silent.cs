@@ -110,13 +110,10 @@ namespace DesktopSMS
 
                 if (!throwError)
                 {
-                    List<string> mt = new List<string>();
-                    List<string> dt = new List<string>();
                     // Both arrays hold a single code, which applies to the whole send. The service
                     // defines what the codes mean.
-                    mt.Add("2");dt.Add("1");
-                    string[] messageType = mt.ToArray();
-                    string[] destinationType = dt.ToArray();
+                    string[] messageType = { "2" };
+                    string[] destinationType = { "1" };
                     // Numbers are split on ';', then every character other than a digit or '+' is
                     // removed. For example, "555 123-4567; +44700 123456" becomes "5551234567" and
                     // "+44700123456". A trailing ';' leaves an empty destination.
@@ -135,12 +132,9 @@ namespace DesktopSMS
                     }
 
                     string[] emailAttachment = { "" };
-                    string platform = CommonFiles.Properties.Settings.Default.platform;
-                    dynamic acc;
+                    dynamic messageUK = new CommonFiles.ukMessage.Message();
 
-                    acc = new CommonFiles.ukMessage.Message();
-
-                    string sendResult = acc.Send(Username: username, Password: password, MessageType: messageType, DestinationType: destinationType,
+                    messageUK.Send(Username: username, Password: password, MessageType: messageType, DestinationType: destinationType,
                         Destination: destination, Message: message, DateToSend: date, GUID: reference, emailSubject: null, 
                         MessagesSent: ref messagesSent, AnyTimeBalance: ref anyTimeBalance, OffPeakBalance: ref offPeakBalance,
                         ResultText: ref resultText, Code: ref code);
