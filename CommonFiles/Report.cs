@@ -450,14 +450,14 @@ namespace CommonFiles
                         addRow(status, dateSubmitted, id, message, destination, received);
                     }
                     // If several ReportPage elements exist, the values from the last one are kept.
-                    XmlNodeList getMessagePageNodeList = doc.GetElementsByTagName("ReportPage");
-                    for (int n = 0; n < getMessagePageNodeList.Count; n++)
+                    XmlNodeList reportPageList = doc.GetElementsByTagName("ReportPage");
+                    for (int n = 0; n < reportPageList.Count; n++)
                     {
                         // rep and page are static, and bgWorker_DoWork_Paged reads them to ask for
                         // later pages of this same report.
-                        rep = getMessagePageNodeList[n].Attributes["ReportID"].Value;
-                        page = getMessagePageNodeList[n].Attributes["Page"].Value;
-                        recordCount = getMessagePageNodeList[n].Attributes["TotalItems"].Value;
+                        rep = reportPageList[n].Attributes["ReportID"].Value;
+                        page = reportPageList[n].Attributes["Page"].Value;
+                        recordCount = reportPageList[n].Attributes["TotalItems"].Value;
                         // Starts the record range at 1 - 100 for page 1. showRecordDetails builds
                         // on these values when Next or Prev is used.
                         TotalRecordCount = 100;
@@ -813,12 +813,12 @@ namespace CommonFiles
                         string received = node["DateReceived"].InnerText;
                         addRow(status, dateSubmitted, id, message, destination, received);
                     }
-                    XmlNodeList getMessagePageNodeList = doc.GetElementsByTagName("ReportPage");
-                    for (int n = 0; n < getMessagePageNodeList.Count; n++)
+                    XmlNodeList reportPageList = doc.GetElementsByTagName("ReportPage");
+                    for (int n = 0; n < reportPageList.Count; n++)
                     {
-                        rep = getMessagePageNodeList[n].Attributes["ReportID"].Value;
-                        page = getMessagePageNodeList[n].Attributes["Page"].Value;
-                        recordCount = getMessagePageNodeList[n].Attributes["TotalItems"].Value;
+                        rep = reportPageList[n].Attributes["ReportID"].Value;
+                        page = reportPageList[n].Attributes["Page"].Value;
+                        recordCount = reportPageList[n].Attributes["TotalItems"].Value;
                         // Starts the record range at 1 - 100 for page 1, as the Standard path does.
                         TotalRecordCount = 100;
                         currentRecordCount = 1;
@@ -977,12 +977,12 @@ namespace CommonFiles
                         addRow(status, dateSubmitted, id, message, destination, received);
                     }
 
-                    XmlNodeList getMessagePageNodeList = doc.GetElementsByTagName("ReportPage");
-                    for (int n = 0; n < getMessagePageNodeList.Count; n++)
+                    XmlNodeList reportPageList = doc.GetElementsByTagName("ReportPage");
+                    for (int n = 0; n < reportPageList.Count; n++)
                     {
-                        rep = getMessagePageNodeList[n].Attributes["ReportID"].Value;
-                        page = getMessagePageNodeList[n].Attributes["Page"].Value;
-                        recordCount = getMessagePageNodeList[n].Attributes["TotalItems"].Value;
+                        rep = reportPageList[n].Attributes["ReportID"].Value;
+                        page = reportPageList[n].Attributes["Page"].Value;
+                        recordCount = reportPageList[n].Attributes["TotalItems"].Value;
                         TotalRecordCount = 100;
                         currentRecordCount = 1;
                         totalPageCount = Convert.ToInt32((getPageCount(recordCount)));

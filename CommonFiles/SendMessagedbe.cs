@@ -1394,8 +1394,8 @@ namespace CommonFiles
                         numParts++;
                     }
                     int maxMessageTextPart = 153;
-                    int t = maxMessageTextPart * numParts;
-                    message = (t - length).ToString();
+                    int capacity = maxMessageTextPart * numParts;
+                    message = (capacity - length).ToString();
                 }
             }
             catch (Exception ex)

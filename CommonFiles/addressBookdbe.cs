@@ -391,14 +391,14 @@ namespace CommonFiles
                             return;
                         }
                         //open xml document
-                        XmlDocument xDoc2 = new XmlDocument();
-                        xDoc2.LoadXml(xml);
-                        XmlElement root2 = xDoc2.DocumentElement;
-                        XmlNodeList nodes2 = root2.SelectNodes("//Group");
+                        XmlDocument groupDoc = new XmlDocument();
+                        groupDoc.LoadXml(xml);
+                        XmlElement groupRoot = groupDoc.DocumentElement;
+                        XmlNodeList groupNodes = groupRoot.SelectNodes("//Group");
 
-                        foreach (XmlNode detailsnode2 in nodes2)
+                        foreach (XmlNode groupNode in groupNodes)
                         {
-                            string groupName = detailsnode2["GroupName"].InnerText;
+                            string groupName = groupNode["GroupName"].InnerText;
                             addRow(groupName, null, null, null);
                         }
                         break;
@@ -958,16 +958,16 @@ namespace CommonFiles
                         {
                             ADODB.Command cmd = new ADODB.Command();
                             cmd.let_ActiveConnection(ConnetionString);
-                            ListViewItem aLstItem2 = new ListViewItem();
+                            ListViewItem aLstItem = new ListViewItem();
                             bool IsMultipleGroupSelect = false;
                             string str = string.Empty;
                             string accounts = string.Empty;
                             for (int i = 0; i < lstGroups.SelectedItems.Count; i++)
                             {
-                                aLstItem2 = lstGroups.SelectedItems[i];
+                                aLstItem = lstGroups.SelectedItems[i];
                                 // Single quotes are doubled so that group names can be placed
                                 // inside SQL string literals.
-                                str = str + ",'" + aLstItem2.Text.Replace("'", "''") + "'";
+                                str = str + ",'" + aLstItem.Text.Replace("'", "''") + "'";
                                 if (IsMultipleGroupSelect)
                                 {
                                     // The stored group query becomes the format string with itself
@@ -980,12 +980,12 @@ namespace CommonFiles
                                     // The first selection resets str without the leading comma, so
                                     // one group uses "= 'A'" and later ones "in('A','B')". Only
                                     // the command built on the last pass runs.
-                                    str = "'" + aLstItem2.Text.Replace("'", "''") + "'";
+                                    str = "'" + aLstItem.Text.Replace("'", "''") + "'";
                                     cmd.CommandText = String.Format(groupquery + " =" + str, groupquery);
                                 }
                                 IsMultipleGroupSelect = true;
                                 
-                                accounts = aLstItem2.Text;
+                                accounts = aLstItem.Text;
                                 if (rbtnSMS.Checked)
                                     accounts = accounts + "(SMS)";
                                 else if (rbtnEmail.Checked)
@@ -1070,15 +1070,15 @@ namespace CommonFiles
                         // txtTo does not already end in ';'.
                         string typeName = txtTo.Text;
                         string typeNamePortion = string.Empty;
-                        ListViewItem aLstItem2 = new ListViewItem();
+                        ListViewItem aLstItem = new ListViewItem();
                         for (int i = 0; i < lstGroups.SelectedItems.Count; i++)
                         {
-                            aLstItem2 = lstGroups.SelectedItems[i];
-                            if (aLstItem2.Text != "")
-                                typeNamePortion = aLstItem2.Text;
+                            aLstItem = lstGroups.SelectedItems[i];
+                            if (aLstItem.Text != "")
+                                typeNamePortion = aLstItem.Text;
                             else
                             {
-                                typeNamePortion = aLstItem2.SubItems[1].Text;
+                                typeNamePortion = aLstItem.SubItems[1].Text;
                             }
                             try
                             {
